@@ -1,0 +1,23 @@
+using System;
+
+namespace PelteNia.Helpers {
+    public static class Helper_ApplicationPathFunctions
+    {
+        public static bool FileNamePath_CheckAndCreateDirectoryIfDoesNotExist(string filename)
+        {
+            try { 
+                string folderPath = filename.Substring(0, filename.LastIndexOf('\\'));
+                if (!System.IO.Directory.Exists(folderPath))
+                {
+                    System.IO.Directory.CreateDirectory(folderPath);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MainWindowHelper.Helper_Popup_ShowAlertMessage("Could not create directory. Original error: " + ex.Message, "Error", DialogBoxes.PromptAlertWindowButtonEnum.OK);
+                return false;
+            }
+        }
+    }
+}

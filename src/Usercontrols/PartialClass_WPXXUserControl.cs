@@ -1,0 +1,34 @@
+using PelteNia.Repository;
+using System;
+using Xceed.Wpf.Toolkit;
+using ToggleSwitch;
+using System.Windows;
+using PelteNia.Enums;
+using PelteNia.Logging;
+using static System.Boolean;
+using System.Windows.Controls;
+using Utilities;
+
+namespace PelteNia.Usercontrols
+{
+    public partial class WPXXUserControl
+    {
+        public struct MenuItemData
+        {
+            private string bo;
+
+            public string Tag
+            {
+                get { return bo; }
+                set { bo = value; }
+            }
+
+
+            public RepoConfig.AccessoryCommand_Properties_Struct Command;
+        }
+    }
+
+    internal class WPXXUserControl_Extensions
+    {
+    }
+}

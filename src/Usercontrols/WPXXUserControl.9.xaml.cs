@@ -1,0 +1,739 @@
+using System;
+using System.Windows.Controls;
+using PelteNia.DialogBoxes;
+using PelteNia.Helpers;
+using PelteNia.Repository;
+using PelteNia.Services.EAPIService;
+using PelteNia.Services.Z624LocalAPIService;
+using System.Windows;
+using PelteNia.Services;
+using Microsoft.Win32;
+using System.IO;
+using Newtonsoft.Json;
+using PelteNia.Windows.FirmwareVersionTracker;
+using PelteNia.Converters.WPConverter;
+using Microsoft.Windows.Themes;
+using WPFCustomMessageBox;
+
+namespace PelteNia.Usercontrols
+{
+    /// <summary>
+    /// Interaction logic for WPXXUserControl.xaml
+    /// </summary>
+    public partial class WPXXUserControl : UserControl
+    {
+        #region Helpers
+
+        #region Config utilities
+        public bool Helper_ReadbackRemotesConfigAndUpdateUI()
+        {
+            try
+            {
+                this.gZoneX_WallpanelY = Helper_GetZoneXWallpanelY_BasedOnZoneXEnum(this.WallpanelZoneX);
+                string text = Path.Combine(Helper_ApplicationPathHandler.GET_Path_AppRoamingFolderPath(), "slaves");
+                string text2 = text + "\\" + this.gZoneX_WallpanelY.configurations.slaveFolderName;
+                if (!Directory.Exists(text))
+                {
+                    Directory.CreateDirectory(text);
+                    MainWindowHelper.Helper_Popup_ShowAlertMessage("Slave folder does not exist.", "Error", PromptAlertWindowButtonEnum.Continue);
+                    return false;
+                }
+                if (!Directory.Exists(text2))
+                {
+                    MainWindowHelper.Helper_Popup_ShowAlertMessage("Slave " + this.gZoneX_WallpanelY.configurations.slaveFolderName + " folder does not exist.", "Error", PromptAlertWindowButtonEnum.Continue);
+                    return false;
+                }
+                this.wallpanel_serialNumberShort = this.gZoneX_WallpanelY.configurations.slaveFolderName;
+                if (this.wallpanel_serialNumberShort.Contains("EH") || this.wallpanel_serialNumberShort.Contains("FP"))
+                {
+                    // WP4R
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4R;
+                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    for (int i = 0; i < files.Length; i++)
+                    {
+                        FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
+                        string @string = streamReader.ReadToEnd().Trim();
+                        streamReader.Close();
+                        fileStream.Close();
+                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        if (!files[i].Contains("btnenc.json"))
+                        {
+                            if (files[i].Contains("btn"))
+                            {
+                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("led"))
+                            {
+                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("enc"))
+                            {
+                                data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("version"))
+                            {
+                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                            }
+                            if (files[i].Contains("btn1.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button1);
+                            }
+                            else if (files[i].Contains("btn2.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button2);
+                            }
+                            else if (files[i].Contains("btn3.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button3);
+                            }
+                            else if (files[i].Contains("btn4.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button4);
+                            }
+                            else if (!files[i].Contains("btnenc.json"))
+                            {
+                                if (files[i].Contains("enc.json"))
+                                {
+                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(data3, ref this.menu_remote_4ButtonsWithVol_rotary);
+                                }
+                                else if (files[i].Contains("version.json") && data4.AppVersion != "0.0.0")
+                                {
+                                    this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                                }
+                            }
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("EJ") || this.wallpanel_serialNumberShort.Contains("FN"))
+                {
+                    // WP10
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP10;
+                    string[] files2 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int j = 0; j < files2.Length; j++)
+                    {
+                        FileStream fileStream2 = new FileStream(files2[j], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader2 = new StreamReader(fileStream2, System.Text.Encoding.UTF8);
+                        string string2 = streamReader2.ReadToEnd().Trim();
+                        streamReader2.Close();
+                        fileStream2.Close();
+                        RepoConfig.Config_Button data5 = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        _ = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        _ = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data6 = new RepoConfig.Config_Version();
+                        if (!files2[j].Contains("btnenc.json"))
+                        {
+                            if (files2[j].Contains("btn"))
+                            {
+                                data5 = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string2);
+                            }
+                            else if (files2[j].Contains("led"))
+                            {
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string2);
+                            }
+                            else if (files2[j].Contains("enc"))
+                            {
+                                Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string2);
+                            }
+                            else if (files2[j].Contains("version"))
+                            {
+                                data6 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string2);
+                            }
+                            if (files2[j].Contains("btn1.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button1);
+                            }
+                            else if (files2[j].Contains("btn2.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button2);
+                            }
+                            else if (files2[j].Contains("btn3.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button3);
+                            }
+                            else if (files2[j].Contains("btn4.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button4);
+                            }
+                            else if (files2[j].Contains("btn5.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button5);
+                            }
+                            else if (files2[j].Contains("btn6.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button6);
+                            }
+                            else if (files2[j].Contains("btn7.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button7);
+                            }
+                            else if (files2[j].Contains("btn8.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button8);
+                            }
+                            else if (files2[j].Contains("btn9.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button9);
+                            }
+                            else if (files2[j].Contains("btn10.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button10);
+                            }
+                            else if (files2[j].Contains("version.json") && data6.AppVersion != "0.0.0")
+                            {
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(data6);
+                            }
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("FM") || this.wallpanel_serialNumberShort.Contains("FQ"))
+                {
+                    // WPVOL
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WPVOL;
+                    string[] files3 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int k = 0; k < files3.Length; k++)
+                    {
+                        FileStream fileStream3 = new FileStream(files3[k], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader3 = new StreamReader(fileStream3, System.Text.Encoding.UTF8);
+                        string string3 = streamReader3.ReadToEnd().Trim();
+                        streamReader3.Close();
+                        fileStream3.Close();
+                        _ = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        _ = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Encoder data7 = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
+                        if (!files3[k].Contains("btnenc.json"))
+                        {
+                            if (files3[k].Contains("btn"))
+                            {
+                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("led"))
+                            {
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("enc"))
+                            {
+                                data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("version"))
+                            {
+                                data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
+                            }
+                            if (files3[k].Contains("enc.json"))
+                            {
+                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(data7, ref this.menu_remote_VolRotary_rotary);
+                            }
+                            else if (files3[k].Contains("version.json") && data8.AppVersion != "0.0.0")
+                            {
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(data8);
+                            }
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("EW") || this.wallpanel_serialNumberShort.Contains("FR"))
+                {
+                    // WPBT
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WPBT;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string stringBT = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("version"))
+                        {
+                            data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
+                        }
+                        if (files4[l].Contains("bt.cfg"))
+                        {
+                            this.Helper_Remote_ReadBackWPBTConfigAndPopulateUI(stringBT);
+                            this.Helper_WPBT_UpdateUIElement();
+                        }
+                        else if (files4[l].Contains("version.json") && data9.AppVersion != "0.0.0")
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(data9);
+                        }
+                    }
+                } else if (this.wallpanel_serialNumberShort.Contains("GT") || this.wallpanel_serialNumberShort.Contains("GU"))
+                {
+                    // WP4S
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4S;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string config = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Button btn_data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led led_data = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("btn"))
+                        {
+                            btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("led"))
+                        {
+                            led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("version"))
+                        {
+                            version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
+                        }
+
+                        if (files4[l].Contains("btn1.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button1_WP4S);
+                        }
+                        else if (files4[l].Contains("btn2.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button2_WP4S);
+                        }
+                        else if (files4[l].Contains("btn3.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button3_WP4S);
+                        }
+                        else if (files4[l].Contains("btn4.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button4_WP4S);
+                        }
+                        else if (files4[l].Contains("version.json"))
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(version_data);
+                        }
+
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("GR") || this.wallpanel_serialNumberShort.Contains("GS"))
+                {
+                    // WP4S_EU
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4S_EU;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string config = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Button btn_data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led led_data = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("btn"))
+                        {
+                            btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("led"))
+                        {
+                            led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("version"))
+                        {
+                            version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
+                        }
+
+                        if (files4[l].Contains("btn1.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button1_WP4S_EU);
+                        }
+                        else if (files4[l].Contains("btn2.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button2_WP4S_EU);
+                        }
+                        else if (files4[l].Contains("btn3.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button3_WP4S_EU);
+                        }
+                        else if (files4[l].Contains("btn4.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button4_WP4S_EU);
+                        }
+                        else if (files4[l].Contains("version.json"))
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(version_data);
+                        }
+
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("HB") || this.wallpanel_serialNumberShort.Contains("HC"))
+                {
+                    // WP4M
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4M;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string config = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Button btn_data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led led_data = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("btn"))
+                        {
+                            btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("led"))
+                        {
+                            led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("version"))
+                        {
+                            version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
+                        }
+
+                        if (files4[l].Contains("btn1.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button1_WP4M);
+                        }
+                        else if (files4[l].Contains("btn2.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button2_WP4M);
+                        }
+                        else if (files4[l].Contains("btn3.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button3_WP4M);
+                        }
+                        else if (files4[l].Contains("btn4.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button4_WP4M);
+                        }
+                        else if (files4[l].Contains("version.json"))
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(version_data);
+                        }
+
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("HD") || this.wallpanel_serialNumberShort.Contains("HE"))
+                {
+                    // WP4M_EU
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4M_EU;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string config = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Button btn_data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led led_data = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("btn"))
+                        {
+                            btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("led"))
+                        {
+                            led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
+                        }
+                        else if (files4[l].Contains("version"))
+                        {
+                            version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
+                        }
+
+                        if (files4[l].Contains("btn1.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button1_WP4M_EU);
+                        }
+                        else if (files4[l].Contains("btn2.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button2_WP4M_EU);
+                        }
+                        else if (files4[l].Contains("btn3.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button3_WP4M_EU);
+                        }
+                        else if (files4[l].Contains("btn4.json"))
+                        {
+                            this.Helper_Button_ReadAndWriteConfigurationToUI(btn_data, ref this.menu_remote_4Buttons_button4_WP4M_EU);
+                        }
+                        else if (files4[l].Contains("version.json"))
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(version_data);
+                        }
+
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("GJ") || this.wallpanel_serialNumberShort.Contains("GH"))
+                {
+                    // WP4R_EU
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WP4R_EU;
+                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    for (int i = 0; i < files.Length; i++)
+                    {
+                        FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
+                        string @string = streamReader.ReadToEnd().Trim();
+                        streamReader.Close();
+                        fileStream.Close();
+                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        if (!files[i].Contains("btnenc.json"))
+                        {
+                            if (files[i].Contains("btn"))
+                            {
+                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("led"))
+                            {
+                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("enc"))
+                            {
+                                data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("version"))
+                            {
+                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                            }
+                            if (files[i].Contains("btn1.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button1_WP4R_EU);
+                            }
+                            else if (files[i].Contains("btn2.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button2_WP4R_EU);
+                            }
+                            else if (files[i].Contains("btn3.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button3_WP4R_EU);
+                            }
+                            else if (files[i].Contains("btn4.json"))
+                            {
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button4_WP4R_EU);
+                            }
+                            else if (!files[i].Contains("btnenc.json"))
+                            {
+                                if (files[i].Contains("enc.json"))
+                                {
+                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(data3, ref this.menu_remote_4ButtonsWithVol_rotary_WP4R_EU);
+                                }
+                                else if (files[i].Contains("version.json"))
+                                {
+                                    this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                                }
+                            }
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("GL") || this.wallpanel_serialNumberShort.Contains("GK"))
+                {
+                    // WPVOL_EU
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WPVOL_EU;
+                    string[] files3 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    for (int k = 0; k < files3.Length; k++)
+                    {
+                        FileStream fileStream3 = new FileStream(files3[k], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader3 = new StreamReader(fileStream3, System.Text.Encoding.UTF8);
+                        string string3 = streamReader3.ReadToEnd().Trim();
+                        streamReader3.Close();
+                        fileStream3.Close();
+                        RepoConfig.Config_Button data5 = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led data6 = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Encoder data7 = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
+                        if (!files3[k].Contains("btnenc.json"))
+                        {
+                            if (files3[k].Contains("btn"))
+                            {
+                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("led"))
+                            {
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("enc"))
+                            {
+                                data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
+                            }
+                            else if (files3[k].Contains("version"))
+                            {
+                                data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
+                            }
+                            if (files3[k].Contains("enc.json"))
+                            {
+                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(data7, ref this.menu_remote_VolRotary_rotary_WPVOL_EU);
+                            }
+                            else if (files3[k].Contains("version.json"))
+                            {
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(data8);
+                            }
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("GN") || this.wallpanel_serialNumberShort.Contains("GM"))
+                {
+                    // WPBT_EU
+                    this.ActiveRemoteControlType = RemoteControlEnumType.WPBT_EU;
+                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    for (int l = 0; l < files4.Length; l++)
+                    {
+                        FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader4 = new StreamReader(fileStream4, System.Text.Encoding.UTF8);
+                        string stringBT = streamReader4.ReadToEnd().Trim();
+                        streamReader4.Close();
+                        fileStream4.Close();
+                        RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
+                        if (files4[l].Contains("version"))
+                        {
+                            data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
+                        }
+                        if (files4[l].Contains("bt.cfg"))
+                        {
+                            this.Helper_Remote_ReadBackWPBT_EU_ConfigAndPopulateUI(stringBT);
+                            this.Helper_WPBT_EU_UpdateUIElement();
+                        }
+                        else if (files4[l].Contains("version.json"))
+                        {
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(data9);
+                        }
+                    }
+                }
+                else if (this.wallpanel_serialNumberShort.Contains("GC"))
+                {
+                    this.ActiveRemoteControlType = RemoteControlEnumType.Z624PS;
+                    // Z624PS
+                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    for (int i = 0; i < files.Length; i++)
+                    {
+                        FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
+                        StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
+                        string @string = streamReader.ReadToEnd().Trim();
+                        streamReader.Close();
+                        fileStream.Close();
+                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        {
+                            Btn = new RepoConfig.Config_ButtonX()
+                        };
+                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        {
+                            Led = new RepoConfig.Config_LedX()
+                        };
+                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        {
+                            Encoder = new RepoConfig.Config_EncoderX()
+                        };
+                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        if (!files[i].Contains("btnenc.json"))
+                        {
+                            if (files[i].Contains("btn"))
+                            {
+                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("led"))
+                            {
+                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                            }
+                            else if (files[i].Contains("version"))
+                            {
+                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                            }
+                            if (files[i].Contains("version.json") && data4.AppVersion != "0.0.0")
+                            {
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                            }
+                        }
+
+                    }
+                }
+                else
+                {
+                    this.ActiveRemoteControlType = RemoteControlEnumType.None;
+                }
+          
+            }
+            catch (Exception ex)
+            {
+                MainWindowHelper.Helper_Popup_ShowAlertMessage("Failed to readback wallpanels configurations. Error is " + ex.Message.ToString(), "Error", PromptAlertWindowButtonEnum.OK);
+                return false;
+            }
+
+            return true;
+        }
+        #endregion
+        #endregion
+    }
+
+}

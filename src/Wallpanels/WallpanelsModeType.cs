@@ -1,0 +1,7 @@
+namespace PelteNia.Wallpanels
+{
+    public class WallpanelsModeType
+    {
+        public WallpanelsModeEnum wallpanelsModeEnum { get; set; }
+    }
+}
