@@ -27,6 +27,8 @@ namespace PelteNia
         normal = 2,
         [JsonProperty("mute")]
         mute = 3,
+        PriorityVolume_PostMaster = 4,
+        PriorityVolume_PreMaster = 5,
     }
 
     [System.Text.Json.Serialization.JsonConverter(typeof(JsonStringEnumConverter))]
@@ -42,6 +44,8 @@ namespace PelteNia
         /// </summary>
         [JsonProperty("volume-override")]
         volume_override = 2,
+        PriorityPrecedence_PriorityOverPaging = 3,
+        PriorityPrecedence_PagingOverPriority = 4,
     }
 
     [System.Text.Json.Serialization.JsonConverter(typeof(JsonStringEnumConverter))]
@@ -55,6 +59,8 @@ namespace PelteNia
         normal = 2,
         [JsonProperty("mute")]
         mute = 3,
+        PagingVolume_PostMaster = 4,
+        PagingVolume_PreMaster = 5,
     }
 
     [System.Text.Json.Serialization.JsonConverter(typeof(JsonStringEnumConverter))]
@@ -74,6 +80,8 @@ namespace PelteNia
         rx1 = 3,
         [JsonProperty("rx2")]
         rx2 = 4,
+        SourceSelection_MixerMode = 5,
+        SourceSelection_MatrixMode = 6,
     }
 
     [System.Text.Json.Serialization.JsonConverter(typeof(JsonStringEnumConverter))]
@@ -90,6 +98,8 @@ namespace PelteNia
         clean_feed = 2,
         [JsonProperty("mute")]
         mute = 3,
+        PriorityMode_In1ThenIn2 = 4,
+        PriorityMode_In1AndIn2 = 5,
     }
 
     #endregion

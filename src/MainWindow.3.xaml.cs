@@ -6,31 +6,18 @@ using System.Security.Policy;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using PelteNia.DataFormatter;
-using static PelteNia.DataHexScanManager;
-using static PelteNia.MainRepo;
 using static PelteNia.MainWindow;
 using static PelteNia.MainWindowHelper;
-using static PelteNia.Shared_Properties;
 using System.Windows.Media.TextFormatting;
-using static PelteNia.MainRepo.Zones_Wallpanels;
 using Xceed.Wpf.Toolkit.Core.Input;
 using System.Windows.Media.Media3D;
 using PelteNia.DialogBoxes;
-using static PelteNia.ModelNumberFormatter;
 using System.Windows.Markup;
 using Xceed.Wpf.Toolkit;
-using static PelteNia.QueryRepo;
 using System.Windows.Controls.Primitives;
-using PelteNia.DataConvert;
 using System.Diagnostics.Tracing;
-using PelteNia.InputOutputSerial;
 using System.Runtime.CompilerServices;
 using System.Windows.Media.Effects;
-using static PelteNia.InputOutputSerial.UartEventRepo;
-using static PelteNia.MainRepo.GlobalAudio;
-using PelteNia.Query_Intrepreter;
-using static PelteNia.QueryRepo.Query_Variables;
 
 namespace PelteNia
 {

@@ -9,7 +9,7 @@ using System.Windows.Input;
 using Xceed.Wpf.Toolkit;
 
 using PelteNia.Repository;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 using PelteNia.DialogBoxes;
 using System.Windows.Automation;
 using System.Security.Policy;
@@ -25,7 +25,6 @@ using System.Windows.Threading;
 using System.Linq.Expressions;
 using System.Collections.Concurrent;
 using static PelteNia.MainWindow;
-using static PelteNia.DialogBoxes.PromptProgressBarWindow;
 using Screen = System.Windows.Forms.Screen;
 
 namespace PelteNia

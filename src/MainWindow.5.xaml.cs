@@ -21,8 +21,7 @@ using System.Text.Json;
 using PelteNia.DialogBoxes;
 using PelteNia.Helpers;
 using PelteNia.Repository;
-using PelteNia.Repository.RepoConfig;
-using static PelteNia.Helpers.Helper_ApplicationCommandController;
+using static PelteNia.Repository.RepoConfig;
 using static PelteNia.MainWindowHelper;
 
 namespace PelteNia

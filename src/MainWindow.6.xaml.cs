@@ -2,7 +2,7 @@ using PelteNia.DialogBoxes;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 using PelteNia.Repository;
 using Microsoft.Win32;
 using System.IO;
@@ -11,7 +11,6 @@ using PelteNia.Helpers;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json;
-using PelteNia.Wallpanel.UARTWallpanel;
 
 namespace PelteNia
 {

@@ -12,7 +12,6 @@ using PelteNia.Helpers;
 using PelteNia.DialogBoxes;
 using PelteNia.Repository;
 using System.Collections.Generic;
-using PelteNia.Specialty;
 
 
 

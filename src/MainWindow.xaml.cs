@@ -7,8 +7,7 @@ using System.Windows;
 using System.Windows.Threading;
 using PelteNia.DialogBoxes;
 using PelteNia.Helpers;
-using PelteNia.Repository.RepoConfig;
-using PelteNia.Structures;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia;
 

@@ -79,7 +79,7 @@ namespace PelteNia
             }
         }
 
-        public static void Helper_Popup_ShowAlertMessage(string message, string title, PromptAlertWindowButtonEnum promptAlertWindowButton)
+        public static void Helper_Popup_ShowAlertMessage(string message, string title, PromptAlertWindowButtonEnum promptAlertWindowButton = PromptAlertWindowButtonEnum.OK)
         {
             AlertPopupWindow alertPopupWindow = new AlertPopupWindow
             {

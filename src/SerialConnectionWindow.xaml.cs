@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Xceed.Wpf.Toolkit;
 using PelteNia;
-using PelteNia.CommunicationManager;
 using PelteNia.Repository;
 
 namespace PelteNia

@@ -6,10 +6,8 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Xceed.Wpf.Toolkit;
 using PelteNia;
-using PelteNia.CommunicationManager;
 using PelteNia.DialogBoxes;
-using PelteNia.Repository.RepoConfig;
-using static PelteNia.Repository.RepoConfig.ConfigurationRepository_ConfigFiles_Wallpanels;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia
 {

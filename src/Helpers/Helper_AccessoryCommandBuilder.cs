@@ -101,7 +101,7 @@ namespace PelteNia.Helpers
         }
         public AccessoryCommand_Properties_Struct Helper_GetCommand_TriggerPriorityTones(PriorityTones toneType, bool flag_isWP4X) {
             AccessoryCommand_Properties_Struct newStruct = Helper_CreateDefaultAccessoryCommandProperties();
-            if (toneType == PriorityTones.EVACUATION) {
+            if (toneType == PriorityTones.EVAC) {
                 newStruct.btn_command_name = "Trigger EVAC Tone";
                 newStruct.btn_command_obeyMasterOverride = false;
                 newStruct.btn_command_cmd = "CMD_EXECUTE_REQUEST";

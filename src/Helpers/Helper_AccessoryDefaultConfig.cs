@@ -12,7 +12,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia.Helpers
 {
@@ -43,7 +43,7 @@ namespace PelteNia.Helpers
                 // The four positions in a letter group all map to the same zone. Example: B3 gives
                 // zones 2 and zoneIndex 1, so every button on that panel addresses mixout2 with
                 // mask 2. Note that the mask always equals 1 << zoneIndex.
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                     zoneIndex = 0;
@@ -113,7 +113,7 @@ namespace PelteNia.Helpers
 
             // A-group panels give mask 1 and out1; D-group panels give mask 8 and out4. An
             // unmatched enum value leaves mask 0, with the command still addressing out1.
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 1;
                 inputIndex = 0;
@@ -168,7 +168,7 @@ namespace PelteNia.Helpers
             // Here zoneIndex is zero-based, 0 to 3, and only sets the output number. The encoder
             // record has no zone mask field to fill.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -203,7 +203,7 @@ namespace PelteNia.Helpers
             // reads the volume of the output the encoder changes. If the two mappings diverge, the
             // LED would show another output's level.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -239,7 +239,7 @@ namespace PelteNia.Helpers
             // the encoder button, so for an A-group panel both the button and this LED address
             // out1.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -283,7 +283,7 @@ namespace PelteNia.Helpers
                 // Only the zero-based zoneIndex is needed here. LED records carry no zone mask, so
                 // the mask values 1, 2, 4 and 8 do not appear in this method.
                 int zoneIndex = 0;
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zoneIndex = 0;
                 }
@@ -448,7 +448,7 @@ namespace PelteNia.Helpers
                 int zoneIndex = 0;
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                     zoneIndex = 0;
@@ -539,7 +539,7 @@ namespace PelteNia.Helpers
             try
             {
                 int zoneIndex = 0;
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zoneIndex = 0;
                 }
@@ -960,7 +960,7 @@ namespace PelteNia.Helpers
                 // leaves the mask at 0.
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                 }
@@ -1179,7 +1179,7 @@ namespace PelteNia.Helpers
                 // unmatched value gives 0.
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                 }
@@ -1384,7 +1384,7 @@ namespace PelteNia.Helpers
                 // leaves 0.
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                 }
@@ -1589,7 +1589,7 @@ namespace PelteNia.Helpers
                 // to D, and 0 otherwise.
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                 }
@@ -1793,7 +1793,7 @@ namespace PelteNia.Helpers
                 int zoneIndex = 0;
                 int zones = 0;
 
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zones = 1;
                     zoneIndex = 0;
@@ -1855,7 +1855,7 @@ namespace PelteNia.Helpers
             int inputIndex = 0;
             int zoneIndex = 0;
 
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 1;
                 inputIndex = 0;
@@ -1904,7 +1904,7 @@ namespace PelteNia.Helpers
             // Zero-based zoneIndex, 0 to 3, used only in the output number of the two volume
             // commands.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -1937,7 +1937,7 @@ namespace PelteNia.Helpers
             // Uses the same mapping as the EU encoder, so this LED shows the volume of the output
             // the encoder adjusts.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -1971,7 +1971,7 @@ namespace PelteNia.Helpers
             // Zero-based mapping, matching the inputIndex of the EU encoder button, so the LED and
             // the button address the same output.
             int zoneIndex = 0;
-            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 ||wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+            if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 ||wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
             {
                 zoneIndex = 0;
             }
@@ -2011,7 +2011,7 @@ namespace PelteNia.Helpers
             try
             {
                 int zoneIndex = 0;
-                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
+                if (wallpanelZoneXEnum == WallpanelZoneXEnum.A1 || wallpanelZoneXEnum == WallpanelZoneXEnum.A2 || wallpanelZoneXEnum == WallpanelZoneXEnum.A3 || wallpanelZoneXEnum == WallpanelZoneXEnum.A4)
                 {
                     zoneIndex = 0;
                 }

@@ -7,8 +7,7 @@ using System.Windows;
 using PelteNia;
 using PelteNia.DialogBoxes;
 using PelteNia.Repository;
-using PelteNia.Repository.RepoConfig;
-using static PelteNia.Repository.RepoConfig.Z624Config;
+using static PelteNia.Repository.RepoConfig;
 using System.Text.Json;
 
 namespace PelteNia.Helpers

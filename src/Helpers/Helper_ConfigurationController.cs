@@ -11,7 +11,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using PelteNia.DialogBoxes;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 
 /// <summary>
 /// All functions related to controlling the system configuration parameters is here.

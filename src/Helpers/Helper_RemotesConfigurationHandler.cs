@@ -16,9 +16,7 @@ using System.Net.Http.Headers;
 using System.Windows;
 using PelteNia.Repository;
 using PelteNia.DialogBoxes;
-using PelteNia.SubPages;
 using System.IO.Ports;
-using PelteNia.Request_Handling;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

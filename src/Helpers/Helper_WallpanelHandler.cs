@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Text;
 using PelteNia.DialogBoxes;
 using PelteNia.Repository;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia.Helpers
 {

@@ -3,11 +3,8 @@ using System;
 using Xceed.Wpf.Toolkit;
 using ToggleSwitch;
 using System.Windows;
-using PelteNia.Enums;
-using PelteNia.Logging;
 using static System.Boolean;
 using System.Windows.Controls;
-using Utilities;
 
 namespace PelteNia.Usercontrols
 {

@@ -12,7 +12,6 @@ using Color = System.Windows.Media.Color;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using PelteNia.Classes;
 using Xceed.Wpf.Toolkit;
 using static System.Collections.Specialized.BitVector32;
 using System.Windows.Markup;

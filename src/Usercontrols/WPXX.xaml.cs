@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using PelteNia.Repository;
-using PelteNia.Pages;
 
 
 namespace PelteNia.Usercontrols

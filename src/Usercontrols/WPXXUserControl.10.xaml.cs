@@ -10,15 +10,12 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using BRINOBEX_Control_Software.Helpers;
-using PelteNia.Commands;
 using System.IO.Ports;
 using Newtonsoft.Json.Linq;
 using PelteNia.DialogBoxes;
-using PelteNia.DataGridHelpers;
-using PelteNia.FlashUpgrade;
 using PelteNia.Repository;
 using PelteNia.Helpers;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia.Usercontrols
 {
@@ -277,7 +274,7 @@ namespace PelteNia.Usercontrols
                 }
                 else
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "enable/disable zone " + this.Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "enable/disable zone " + Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
                 }
             }
             else if (config_Button.Btn.Command[0].Contains("set active mixout") && config_Button.Btn.Command[0].Contains("source true"))
@@ -294,7 +291,7 @@ namespace PelteNia.Usercontrols
                     return false;
                 }
 
-                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "zone " + this.Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString() + " select");
+                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "zone " + Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString() + " select");
             }
             else if (config_Button.Btn.Command[0].Contains("set active mixout") && config_Button.Btn.Command[0].Contains("vol up"))
             {
@@ -312,11 +309,11 @@ namespace PelteNia.Usercontrols
 
                 if (input > 9)
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + this.Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
                 }
                 else
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + this.Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
                 }
             }
             else if (config_Button.Btn.Command[0].Contains("set active mixout") && config_Button.Btn.Command[0].Contains("vol down"))
@@ -335,11 +332,11 @@ namespace PelteNia.Usercontrols
 
                 if (input > 9)
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + this.Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
                 }
                 else
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + this.Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
                 }
             }
             else if (config_Button.Btn.Command[0].Contains("set active out") && config_Button.Btn.Command[0].Contains("vol up"))
@@ -352,7 +349,7 @@ namespace PelteNia.Usercontrols
                 {
                     return false;
                 }
-                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + this.Helper_GetAlphabetFormat(zone - 1) + " master");
+                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume up zone " + Helper_GetAlphabetFormat(zone - 1) + " master");
             }
             else if (config_Button.Btn.Command[0].Contains("set active out") && config_Button.Btn.Command[0].Contains("vol down "))
             {
@@ -365,7 +362,7 @@ namespace PelteNia.Usercontrols
                     return false;
                 }
 
-                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + this.Helper_GetAlphabetFormat(zone - 1) + " master");
+                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume down zone " + Helper_GetAlphabetFormat(zone - 1) + " master");
             }
             else if (config_Button.Btn.Command[0].Contains("set device preset recall"))
             {
@@ -421,7 +418,7 @@ namespace PelteNia.Usercontrols
                     return false;
                 }
 
-                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "mute zone " + this.Helper_GetAlphabetFormat(zone - 1) + " master");
+                this.Helper_FindAndExecuteMenuItem(ref ref_menu, "mute zone " + Helper_GetAlphabetFormat(zone - 1) + " master");
             }
             else if (config_Button.Btn.Command[0].Contains("XXX") && config_Button.Btn.Command[0].Contains("mute true") && config_Button.Btn.Command[0].Contains("mute false"))
             {
@@ -520,7 +517,7 @@ namespace PelteNia.Usercontrols
                     {
                         return false;
                     }
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + this.Helper_GetAlphabetFormat(zone - 1) + " master");
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + Helper_GetAlphabetFormat(zone - 1) + " master");
 
                 }
                 if (config_Encoder.Encoder.CommandLeft.Contains("set active mixout") && config_Encoder.Encoder.CommandLeft.Contains("vol down"))
@@ -539,12 +536,12 @@ namespace PelteNia.Usercontrols
 
                     if (input > 9)
                     {
-                        this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + this.Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
+                        this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
 
                     }
                     else
                     {
-                        this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + this.Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
+                        this.Helper_FindAndExecuteMenuItem(ref ref_menu, "volume and mute zone " + Helper_GetAlphabetFormat(zone - 1) + " input " + input.ToString());
                     }
                 }
             }
@@ -568,25 +565,25 @@ namespace PelteNia.Usercontrols
             this.gZoneX_WallpanelY.properties.app = config_Version.AppVersion;
 
             //Update this to make sure we have the right wallpanel object lookup
-            Repository.RepoConfig.WallpanelZoneXEnum wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.A1;
+            WallpanelZoneXEnum wallpanelZoneXEnum = WallpanelZoneXEnum.A1;
             switch (config_Version.WallpanelIndex.ToUpper())
             {
-                case "A1": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.A1; break;
-                case "A2": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.A2; break;
-                case "A3": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.A3; break;
-                case "A4": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.A4; break;
-                case "B1": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.B1; break;
-                case "B2": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.B2; break;
-                case "B3": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.B3; break;
-                case "B4": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.B4; break;
-                case "C1": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.C1; break;
-                case "C2": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.C2; break;
-                case "C3": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.C3; break;
-                case "C4": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.C4; break;
-                case "D1": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.D1; break;
-                case "D2": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.D2; break;
-                case "D3": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.D3; break;
-                case "D4": wallpanelZoneXEnum = Repository.RepoConfig.WallpanelZoneXEnum.D4; break;
+                case "A1": wallpanelZoneXEnum = WallpanelZoneXEnum.A1; break;
+                case "A2": wallpanelZoneXEnum = WallpanelZoneXEnum.A2; break;
+                case "A3": wallpanelZoneXEnum = WallpanelZoneXEnum.A3; break;
+                case "A4": wallpanelZoneXEnum = WallpanelZoneXEnum.A4; break;
+                case "B1": wallpanelZoneXEnum = WallpanelZoneXEnum.B1; break;
+                case "B2": wallpanelZoneXEnum = WallpanelZoneXEnum.B2; break;
+                case "B3": wallpanelZoneXEnum = WallpanelZoneXEnum.B3; break;
+                case "B4": wallpanelZoneXEnum = WallpanelZoneXEnum.B4; break;
+                case "C1": wallpanelZoneXEnum = WallpanelZoneXEnum.C1; break;
+                case "C2": wallpanelZoneXEnum = WallpanelZoneXEnum.C2; break;
+                case "C3": wallpanelZoneXEnum = WallpanelZoneXEnum.C3; break;
+                case "C4": wallpanelZoneXEnum = WallpanelZoneXEnum.C4; break;
+                case "D1": wallpanelZoneXEnum = WallpanelZoneXEnum.D1; break;
+                case "D2": wallpanelZoneXEnum = WallpanelZoneXEnum.D2; break;
+                case "D3": wallpanelZoneXEnum = WallpanelZoneXEnum.D3; break;
+                case "D4": wallpanelZoneXEnum = WallpanelZoneXEnum.D4; break;
                 default:
                     break;
             }

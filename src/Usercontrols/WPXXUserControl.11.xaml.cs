@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Xceed.Wpf.Toolkit;
-using PelteNia.Backups;
 using PelteNia.Helpers;
 using PelteNia.Repository;
 using static PelteNia.Constants;

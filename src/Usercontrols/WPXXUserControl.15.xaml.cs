@@ -8,11 +8,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Text.RegularExpressions;
-using PelteNia.Infrastructure.Json;
 using PelteNia.Repository;
 using PelteNia.Helpers;
 using System.Text.Json;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 using System.Diagnostics.Eventing.Reader;
 
 namespace PelteNia.Usercontrols

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using PelteNia.Repository;
 using static PelteNia.Repository.RepoConfig;
-using static PelteNia.Repository.RepoConfigHelper;
-using static PelteNia.Repository.ConfigRFBand;
 
 namespace PelteNia.Usercontrols
 {

@@ -8,12 +8,9 @@ using System.Windows.Documents;
 using System.Net.Sockets;
 using System.Windows.Threading;
 using PelteNia.Repository;
-using PelteNia.Repositories;
 using PelteNia.Helpers;
 using System.Windows.Forms;
-using PelteNia.Repository.RepoConfig;
-using PelteNia.Repository.RepoLanguage;
-using PelteNia.Repository.RepoOopsies;
+using static PelteNia.Repository.RepoConfig;
 using System.Diagnostics;
 using Button = System.Windows.Controls.Button;
 using ComboBox = System.Windows.Controls.ComboBox;
@@ -26,7 +23,6 @@ using Application = System.Windows.Application;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json;
 using System.Windows.Markup;
-using PelteNia.Windows;
 
 namespace PelteNia.Usercontrols
 {

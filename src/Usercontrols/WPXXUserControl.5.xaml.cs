@@ -14,14 +14,8 @@ using Xceed.Wpf.Toolkit.Core.Input;
 using Xceed.Wpf.Toolkit.Primitives;
 using PelteNia.Repository;
 using PelteNia.Helpers;
-using static PelteNia.Repository.RepoGlobalVariables;
-using PelteNia.USBHandler;
 using System.Diagnostics.Eventing.Reader;
-using static PelteNia.Usercontrols.SSXUserControl;
-using System.Management.Instrumentation;
 using PelteNia.DialogBoxes;
-using PelteNia.ExcelHandler;
-using PelteNia.PageFactory;
 
 namespace PelteNia.Usercontrols
 {

@@ -3,17 +3,11 @@ using System.Windows.Controls;
 using PelteNia.DialogBoxes;
 using PelteNia.Helpers;
 using PelteNia.Repository;
-using PelteNia.Services.EAPIService;
-using PelteNia.Services.Z624LocalAPIService;
 using System.Windows;
-using PelteNia.Services;
 using Microsoft.Win32;
 using System.IO;
 using Newtonsoft.Json;
-using PelteNia.Windows.FirmwareVersionTracker;
-using PelteNia.Converters.WPConverter;
 using Microsoft.Windows.Themes;
-using WPFCustomMessageBox;
 
 namespace PelteNia.Usercontrols
 {

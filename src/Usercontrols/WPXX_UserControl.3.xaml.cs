@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.AccessControl;
 using PelteNia.Repository;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia.Usercontrols
 {

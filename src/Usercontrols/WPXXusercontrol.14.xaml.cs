@@ -5,7 +5,6 @@ using System.Security.Principal;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using PelteNia.Helper;
 using PelteNia.Repository;
 using Newtonsoft.Json;
 

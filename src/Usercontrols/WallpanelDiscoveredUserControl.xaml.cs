@@ -1,5 +1,5 @@
 using System;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 using static PelteNia.MainWindow;
 using System.Windows;
 using System.Windows.Controls;

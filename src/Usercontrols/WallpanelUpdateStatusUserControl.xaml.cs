@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using PelteNia.Repository.RepoConfig;
+using static PelteNia.Repository.RepoConfig;
 using static PelteNia.MainWindow;
 
 namespace PelteNia.Usercontrols {

@@ -4,10 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Ink;
-using PelteNia.dataclasses;
-using PelteNia.localclasses;
 using PelteNia.Repository;
-using PelteNia.src;
 
 namespace PelteNia.Usercontrols
 {

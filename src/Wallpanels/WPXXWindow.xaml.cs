@@ -918,7 +918,7 @@ namespace PelteNia.Wallpanels
         // 
         public class UserDataContext
         {
-            public PelteNia.Repository.WallpanelsFunctionType wallpanelsFunctionType { get; set; }
+            public PelteNia.Wallpanels.WallpanelsFunctionType wallpanelsFunctionType { get; set; }
         }
     }
 
