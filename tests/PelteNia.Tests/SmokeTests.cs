@@ -1,8 +1,0 @@
-using PelteNia;
-using Xunit;
-
-public class SmokeTests
-{
-    [Fact]
-    public void Slice_Works() { Assert.True(true); }
-}
