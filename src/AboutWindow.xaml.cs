@@ -66,7 +66,7 @@ namespace PelteNia
 
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
             // Handled stops the window from navigating itself once the link has been handed to the
             // shell.
             e.Handled = true;
@@ -80,7 +80,7 @@ namespace PelteNia
             if (this.tassieCounter > 2)
             {
                 this.tassieCounter = 0;
-                Process.Start("https://maps.example/location");
+                Process.Start(new ProcessStartInfo("https://maps.example/location") { UseShellExecute = true });
             }
         }
     }

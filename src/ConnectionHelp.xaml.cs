@@ -36,7 +36,7 @@ namespace PelteNia
         {
             // The console name is handed to the shell, which opens Device Manager as a separate
             // process.
-            Process.Start("devmgmt.msc");
+            Process.Start(new ProcessStartInfo("devmgmt.msc") { UseShellExecute = true });
         }
     }
 }

@@ -201,7 +201,7 @@ namespace PelteNia
 
         private void Button_Delete_Click(object sender, RoutedEventArgs e)
         {
-            if (selectedFile.filepath != null)//if a file was selected
+            if (!string.IsNullOrEmpty(selectedFile.filepath))//if a file was selected
             {
 
                 if (MainWindowHelper.Helper_Popup_ShowPromptMessage("Please confirm you want to delete the file:\n\n" + selectedFile.filepath, "Confirm Deletion", PromptPopupWindowButtonEnum.YesNo))

@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -546,7 +547,7 @@ namespace PelteNia
             {
               XM.Send();
 
-              byte[][] result = Slice.Slices(dataByteArray, 32768);
+              byte[][] result = Slice.Slices(dataByteArray, 32768).ToArray();
               foreach (var dataBlock in result)
               {
                 XM.AddToOutboundPacket(dataBlock);

@@ -366,6 +366,7 @@ namespace PelteNia
 
             // paging in tones mode
             checkBox_EnablePagingInTonesMode.Checked += this.CheckBox_EnablePagingInTonesMode_Checked;
+            checkBox_EnablePagingInTonesMode.Unchecked += this.CheckBox_EnablePagingInTonesMode_Checked;
 
             #endregion
 
@@ -488,6 +489,7 @@ namespace PelteNia
 
             // paging in tones mode
             checkBox_EnablePagingInTonesMode.Checked -= this.CheckBox_EnablePagingInTonesMode_Checked;
+            checkBox_EnablePagingInTonesMode.Unchecked -= this.CheckBox_EnablePagingInTonesMode_Checked;
             #endregion
 
             this.Closing -= MainWindow_Closing;

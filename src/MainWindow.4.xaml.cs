@@ -440,15 +440,15 @@ namespace PelteNia
 
         private void Button_Manual_Click(object sender, RoutedEventArgs e)
         {
-            if (DEVICETYPE == DeviceTypeEnum.DeviceType_BRINOBEX)
+            if (DEVICETYPE == DeviceTypeEnum.BRINOBEX)
             {
-                var processInfo = Process.Start("https://docs.vendor.example/website/Zoning/BRINOBEX-Manual.pdf");
+                var processInfo = Process.Start(new ProcessStartInfo("https://docs.vendor.example/website/Zoning/BRINOBEX-Manual.pdf") { UseShellExecute = true });
             }
         }
 
         private void Button_Website_Click(object sender, RoutedEventArgs e)
         {
-            var processInfo = Process.Start("http://www.vendor.example");
+            var processInfo = Process.Start(new ProcessStartInfo("http://www.vendor.example") { UseShellExecute = true });
         }
 
         private void Button_About_Click(object sender, RoutedEventArgs e)
@@ -464,6 +464,21 @@ namespace PelteNia
             else
             {
                 AboutSubWindow.Activate();
+            }
+        }
+
+        private void Button_ConnectionHelp_Click(object sender, RoutedEventArgs e)
+        {
+            if (ConnectionHelpSubWindow == null || !ConnectionHelpSubWindow.IsLoaded)
+            {
+                ConnectionHelpSubWindow = new ConnectionHelpWindow();
+                ConnectionHelpSubWindow.ShowInTaskbar = false;
+                ConnectionHelpSubWindow.Owner = Application.Current.MainWindow;
+                ConnectionHelpSubWindow.Show();
+            }
+            else
+            {
+                ConnectionHelpSubWindow.Activate();
             }
         }
 

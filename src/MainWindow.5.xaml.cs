@@ -148,7 +148,7 @@ namespace PelteNia
                 LastOperationError = string.Empty;
                 if (CMD_ComPort == null || !CMD_ComPort.IsOpen)
                 {
-                    MainWindow_ComPortFailHandler();
+                    MainWindow_Serial_ComPortFailHandler();
                     return false;
                 }
                 do
@@ -257,7 +257,7 @@ namespace PelteNia
                 if (m.Success)
                 {
                     settingWallpanel = (int.Parse(m.Value) - 1);
-                    string remainingGroup = cmdHandler.group.Substring(m.Index + 1);
+                    string remainingGroup = cmdHandler.group.Substring(m.Index + m.Length);
                     m = re.Match(remainingGroup);
                     if (m.Success)
                     {
@@ -639,7 +639,7 @@ namespace PelteNia
         public string MainWindow_GetDeviceTypeString()
         {
             string retString = "";
-            if (DEVICETYPE == DeviceTypeEnum.TONEGENERATOR)
+            if (DEVICETYPE == DeviceTypeEnum.BRINOBEX)
             {
                 retString = "BRINOBEX Mixer Amplifier";
             }

@@ -297,7 +297,7 @@ namespace PelteNia
 
                     #region Read configuration
                     string interpretResult = Helper_ConfigurationController.Helper_DownloadConfigurationFileFromFirmware();
-                    string resultString = Helper_WallpanelHandler.Helper_DownloadSlavesConfigFromDevice(throwUptoCaller: false);
+                    string resultString = Helper_WallpanelHandler.Helper_DownloadSlavesConfigFromDevice(flag_DownloadVersionJSONOnly: false);
 
                     if
                     (
@@ -509,6 +509,7 @@ namespace PelteNia
                 File.Copy(Helper_ApplicationPathHandler.GET_Path_AppRoamingZ624FileName(), tempPath + "\\BRINOBEX.cfg", true);
                 MainWindowHelper.Helper_CopyDirectory(Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderName(), tempPath + "\\slaves");
                 Helper_WallpanelHandler.Helper_NormaliseExportedSlaveVersionJson();
+                Helper_RemotesConfigurationHandler.Helper_Remotes_CustomUpdateRemotesConfiguration();
                 ZipFile.CreateFromDirectory(tempPath, zipname);
                 Directory.Delete(tempPath, true);
             }

@@ -539,7 +539,7 @@ namespace PelteNia
                     string Raw_FileData = sr.ReadToEnd();
                     sr.Close();
 
-                    string[] _Array_RawFileDataSplit = Raw_FileData.Split('\n');
+                    string[] _Array_RawFileDataSplit = Raw_FileData.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                     // Send each line as a set command
                     foreach (string line in _Array_RawFileDataSplit)
@@ -581,9 +581,22 @@ namespace PelteNia
 
         private void Label_AppTitle_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (DeveloperSubWindow == null || !DeveloperSubWindow.IsLoaded)
+            {
+                DeveloperSubWindow = new DeveloperWindow();
+                DeveloperSubWindow.ShowInTaskbar = false;
+                DeveloperSubWindow.Owner = Application.Current.MainWindow;
+                DeveloperSubWindow.Closed += (s, args) => DeveloperSubWindow = null;
+                DeveloperSubWindow.Show();
+            }
+            else
+            {
+                DeveloperSubWindow.Activate();
+            }
         }
         private void label_ControlAppVersion_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            Label_AppTitle_MouseDoubleClick(sender, e);
         }
 
         #endregion

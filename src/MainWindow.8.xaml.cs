@@ -30,33 +30,6 @@ namespace PelteNia
     /// </summary>
     public partial class MainWindow : Window
     {
-        public enum PriorityModeType
-        {
-            Off,
-            One,
-            Two,
-            Failover
-        }
-        public enum PriorityVolumeType
-        {
-            PriorityVol_PreMasterVol, // Fixed Volume
-            PriorityVol_PostMasterVol // FaderVolume
-        }
-        public enum PriorityPrecedenceType
-        {
-            PriorityPrecedence_PriorityOverPaging,
-            PriorityPrecedence_PagingOverPriority
-        }
-        public enum PagingVolumeType
-        {
-            PagingVol_PreMasterVol, // Fixed Volume
-            PagingVol_PostMasterVol // Fader Volume
-        }
-        public enum SourceSelectionType
-        {
-            MixerMode, // RouteAaudioTogetherMode
-            ExclusiveMode // InputExclusiveMode
-        }
         /// This type is not a configuration value.  
         ///  UserDataContext is used to make radio buttons easier to work with.
         ///  They are automatically updated, and automatically tied to the front panel GUI.

@@ -26,6 +26,7 @@ public partial class MainWindow : Window
 
     public DeveloperWindow DeveloperSubWindow;
     private AboutWindow AboutSubWindow;
+    private ConnectionHelpWindow ConnectionHelpSubWindow;
     public InfoPopupWindow InfoPopupSubWindow;
 
     public WallpanelsConnectWindow WallpanelsConnectSubWindow;
@@ -461,7 +462,7 @@ public partial class MainWindow : Window
 
             if (CMD_ComPort == null || CMD_ComPort.IsOpen == false)
             {
-                MainWindow_ComPortFailHandler();
+                MainWindow_Serial_ComPortFailHandler();
                 return reply;
             }
 

@@ -957,7 +957,7 @@ namespace PelteNia.Helpers
             // Determine remote China / EU and adapt below
             foreach (string remoteSerialNumber in remoteSerialNumbers)
             {
-                if (Helper_AccessoryHandler_IsSlaveIsOnline(remoteSerialNumber) != String.Empty)
+                if (Helper_AccessoryHandler_IsSlaveIsOnline(remoteSerialNumber).Contains("ERROR") == false)
                 {
                     // Get current remote version numbers and prepare comparison
                     string tempRemoteVersion = string.Empty;
@@ -988,7 +988,7 @@ namespace PelteNia.Helpers
                                                              versions.WP4R_WPVOL_EU.Minor.ToString() + "." +
                                                              versions.WP4R_WPVOL_EU.Build.ToString();
                         }
-                        else if (remoteSerialNumber.Contains("GH") || remoteSerialNumber.Contains("GJ") || remoteSerialNumber.Contains("GK") || remoteSerialNumber.Contains("GL")
+                        else if (remoteSerialNumber.Contains("GT") || remoteSerialNumber.Contains("GU") || remoteSerialNumber.Contains("GR") || remoteSerialNumber.Contains("GS")
                             || remoteSerialNumber.Contains("HB") || remoteSerialNumber.Contains("HC") || remoteSerialNumber.Contains("HD") || remoteSerialNumber.Contains("HE"))
                         {
                             accessoryFirmwareVersionString = versions.WP4S_WP4S_EU_WP4M_WP4M_EU.Major.ToString() + "." +
@@ -1154,7 +1154,7 @@ namespace PelteNia.Helpers
             bool flag_IsSlaveInApp = false;
             for (int i = 0; i < 15; i++)
             {
-                if (Helper_AccessoryHandler_IsSlaveIsOnline(serialNumberShort) != string.Empty)
+                if (Helper_AccessoryHandler_IsSlaveIsOnline(serialNumberShort).Contains("ERROR") == false)
                 {
                     flag_IsSlaveInApp = true;
                     break;
@@ -1215,7 +1215,7 @@ namespace PelteNia.Helpers
             bool flag_IsSlaveInApp = false;
             for (int i = 0; i < 10; i++)
             {
-                if (Helper_AccessoryHandler_IsSlaveIsOnline(serialNumberShort) != string.Empty)
+                if (Helper_AccessoryHandler_IsSlaveIsOnline(serialNumberShort).Contains("ERROR") == false)
                 {
                     flag_IsSlaveInApp = true;
                     break;

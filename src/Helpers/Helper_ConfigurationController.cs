@@ -332,6 +332,7 @@ internal static class Helper_ConfigurationController
         catch (Exception e)
         {
             MainWindowHelper.Helper_Popup_ShowAlertMessage("Failed to upload slave configuration. Error is: " + e.Message.ToString(), "Upload failure", PromptAlertWindowButtonEnum.Continue);
+            errorMessage = "ERROR: Failed to upload slave configuration. Error is: " + e.Message.ToString();
         }
         return errorMessage;
     }
@@ -1381,7 +1382,7 @@ internal static class Helper_ConfigurationController
 
                 try
                 {
-                    if (text.Contains(","))
+                    if (text != "")
                     {
                         string[] unparsedSlaveConfigurationNames = text.Split(',');
                         foreach (string unparsedSlaveConfigurationName in unparsedSlaveConfigurationNames)
@@ -1431,7 +1432,7 @@ internal static class Helper_ConfigurationController
 
                 try
                 {
-                    if (text.Contains(","))
+                    if (text != "")
                     {
                         string[] firstSplit = text.Split(']');
                         foreach (string insideBrackets in firstSplit)
@@ -1489,7 +1490,7 @@ internal static class Helper_ConfigurationController
 
                 try
                 {
-                    if (text.Contains(","))
+                    if (text != "")
                     {
                         string[] firstSplit = text.Split(']');
                         foreach (string insideBrackets in firstSplit)
@@ -1939,13 +1940,13 @@ internal static class Helper_ConfigurationController
                     else
                     {
                         MainWindowHelper.Helper_Popup_ShowAlertMessage("Due to speed constraints, file transfers over USB are limited to 20MB. \nPlease use the ethernet connection to transfer larger files.", "Error", PromptAlertWindowButtonEnum.OK);
-                        transferSuccess = true;
+                        transferSuccess = false;
                     }
                 }
                 else
                 {
                     MainWindowHelper.Helper_Popup_ShowAlertMessage("Could not open file", "Error", PromptAlertWindowButtonEnum.OK);
-                    transferSuccess = true;
+                    transferSuccess = false;
                 }
             }
         }
@@ -1983,7 +1984,7 @@ internal static class Helper_ConfigurationController
 
         /// Create an empty file
         string tempFileName = Helper_File_GenerateEmptyFile(destination_localDirectory);
-        if(tempFileName == "") { return transferSuccess; }
+        if(tempFileName == "") { return false; }
 
         if (MainWindowRef.OfflineModeFlag == false)
         {
@@ -2165,7 +2166,7 @@ internal static class Helper_ConfigurationController
                 else
                 {
                     MainWindowHelper.Helper_Popup_ShowAlertMessage("Could not create temporary file", "Error", PromptAlertWindowButtonEnum.OK);
-                    transferSuccess = true;
+                    transferSuccess = false;
                 }
             }
             catch (Exception e)

@@ -833,6 +833,7 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
                         Console.WriteLine("Reconnected to device");
                         mainWindow.ProgressStop();
                         flag = true;
+                        break;
                     }
                     else
                     {

@@ -1922,7 +1922,8 @@ namespace PelteNia.Helpers
                                     || Config_Slave.address.Contains("EH") || Config_Slave.address.Contains("FQ") || Config_Slave.address.Contains("FM")
                                     || Config_Slave.address.Contains("GU") || Config_Slave.address.Contains("GT") || Config_Slave.address.Contains("GS")
                                     || Config_Slave.address.Contains("GR") || Config_Slave.address.Contains("GH") || Config_Slave.address.Contains("GJ")
-                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL"))
+                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL")
+                                    || Config_Slave.address.Contains("HB") || Config_Slave.address.Contains("HC") || Config_Slave.address.Contains("HD") || Config_Slave.address.Contains("HE"))
                                 {
                                     // Give highest priority on slot 1 then slot 2
                                     if (flagEmptySlot1)
@@ -1989,7 +1990,8 @@ namespace PelteNia.Helpers
                                     || Config_Slave.address.Contains("EH") || Config_Slave.address.Contains("FQ") || Config_Slave.address.Contains("FM")
                                     || Config_Slave.address.Contains("GU") || Config_Slave.address.Contains("GT") || Config_Slave.address.Contains("GS")
                                     || Config_Slave.address.Contains("GR") || Config_Slave.address.Contains("GH") || Config_Slave.address.Contains("GJ")
-                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL"))
+                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL")
+                                    || Config_Slave.address.Contains("HB") || Config_Slave.address.Contains("HC") || Config_Slave.address.Contains("HD") || Config_Slave.address.Contains("HE"))
                                 {
                                     // Give highest priority on slot 1 then slot 2
                                     if (flagEmptySlot1)
@@ -2056,7 +2058,8 @@ namespace PelteNia.Helpers
                                     || Config_Slave.address.Contains("EH") || Config_Slave.address.Contains("FQ") || Config_Slave.address.Contains("FM")
                                     || Config_Slave.address.Contains("GU") || Config_Slave.address.Contains("GT") || Config_Slave.address.Contains("GS")
                                     || Config_Slave.address.Contains("GR") || Config_Slave.address.Contains("GH") || Config_Slave.address.Contains("GJ")
-                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL"))
+                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL")
+                                    || Config_Slave.address.Contains("HB") || Config_Slave.address.Contains("HC") || Config_Slave.address.Contains("HD") || Config_Slave.address.Contains("HE"))
                                 {
                                     // Give highest priority on slot 1 then slot 2
                                     if (flagEmptySlot1)
@@ -2123,7 +2126,8 @@ namespace PelteNia.Helpers
                                     || Config_Slave.address.Contains("EH") || Config_Slave.address.Contains("FQ") || Config_Slave.address.Contains("FM")
                                     || Config_Slave.address.Contains("GU") || Config_Slave.address.Contains("GT") || Config_Slave.address.Contains("GS")
                                     || Config_Slave.address.Contains("GR") || Config_Slave.address.Contains("GH") || Config_Slave.address.Contains("GJ")
-                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL"))
+                                    || Config_Slave.address.Contains("GK") || Config_Slave.address.Contains("GL")
+                                    || Config_Slave.address.Contains("HB") || Config_Slave.address.Contains("HC") || Config_Slave.address.Contains("HD") || Config_Slave.address.Contains("HE"))
                                 {
                                     // Give highest priority on slot 1 then slot 2
                                     if (flagEmptySlot1)
@@ -2387,6 +2391,10 @@ namespace PelteNia.Helpers
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel3.configurations.slaveFolderName);
             }
+            if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel4.configurations.slaveFolderName != string.Empty)
+            {
+                slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel4.configurations.slaveFolderName);
+            }
             if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel1.configurations.slaveFolderName != string.Empty)
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel1.configurations.slaveFolderName);
@@ -2398,6 +2406,10 @@ namespace PelteNia.Helpers
             if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel3.configurations.slaveFolderName != string.Empty)
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel3.configurations.slaveFolderName);
+            }
+            if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel4.configurations.slaveFolderName != string.Empty)
+            {
+                slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel4.configurations.slaveFolderName);
             }
             if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel1.configurations.slaveFolderName != string.Empty)
             {
@@ -2411,6 +2423,10 @@ namespace PelteNia.Helpers
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel3.configurations.slaveFolderName);
             }
+            if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel4.configurations.slaveFolderName != string.Empty)
+            {
+                slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel4.configurations.slaveFolderName);
+            }
             if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel1.configurations.slaveFolderName != string.Empty)
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel1.configurations.slaveFolderName);
@@ -2422,6 +2438,10 @@ namespace PelteNia.Helpers
             if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel3.configurations.slaveFolderName != string.Empty)
             {
                 slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel3.configurations.slaveFolderName);
+            }
+            if (MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel4.configurations.slaveFolderName != string.Empty)
+            {
+                slaveFolderNameList.Add(MainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel4.configurations.slaveFolderName);
             }
 
             // Retrieve version.json first

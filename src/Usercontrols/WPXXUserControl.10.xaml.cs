@@ -653,9 +653,9 @@ namespace PelteNia.Usercontrols
                         double value = 0;
                         if (!double.TryParse(readback, out value))
                         {
-                            value = 0.0;
+                            readback = "0";
                         }
-                        textbox_bluetoothPIN.Text = value.ToString();
+                        textbox_bluetoothPIN.Text = readback;
                     }
                     else if (lines[i].Contains("PAIRING_TIMEOUT_ENABLED="))
                     {

@@ -81,10 +81,10 @@ namespace PelteNia.Usercontrols
 
                         if (!double.TryParse(val, out double result))
                         {
-                            result = 0;
+                            val = "0";
                         }
 
-                        textbox_bluetoothPIN_WPBT_EU.Text = result.ToString();
+                        textbox_bluetoothPIN_WPBT_EU.Text = val;
                     }
                     else if (strArray[index].Contains("PAIRING_TIMEOUT_ENABLED="))
                     {

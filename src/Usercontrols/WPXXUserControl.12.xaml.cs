@@ -289,7 +289,12 @@ namespace PelteNia.Usercontrols
 
                 MenuItemData passeddata = (MenuItemData)selectedComboBox.Tag;
                 passeddata.Command.btn_activateOutputs = dec;
-                passeddata.Command.btn_command_execute = "IF INSTR(led$,\"green\",1) <> 0 THEN GREEN:\nIF INSTR(led$,\"off\",1) <> 0 THEN OFF:\nIF INSTR(led$,\"red\",1) <> 0 THEN RED:\nEND\nGREEN: SEND_CMD \"cmd=stop\"\nEND\nRED: END\nOFF: SEND_CMD \"cmd=play,zones=" + passeddata.Command.btn_activateOutputs +",name=\"\""+passeddata.Command.btn_filename+"\"\"\"\nEND\n";
+                if (ActiveRemoteControlType == RemoteControlEnumType.WP4S || ActiveRemoteControlType == RemoteControlEnumType.WP4S_EU ||
+                    ActiveRemoteControlType == RemoteControlEnumType.WP4M || ActiveRemoteControlType == RemoteControlEnumType.WP4M_EU)
+                    passeddata.Command.btn_command_execute = "IF INSTR(led$,\"on\",1) <> 0 THEN ON:\nIF INSTR(led$,\"off\",1) <> 0 THEN OFF:\nEND\n" +
+                        "ON: SEND_CMD \"cmd=stop\"\nEND\nOFF: SEND_CMD \"cmd=play,zones=" + passeddata.Command.btn_activateOutputs + ",name=\"\"" + passeddata.Command.btn_filename + "\"\"\"\nEND\n";
+                else
+                    passeddata.Command.btn_command_execute = "IF INSTR(led$,\"green\",1) <> 0 THEN GREEN:\nIF INSTR(led$,\"off\",1) <> 0 THEN OFF:\nIF INSTR(led$,\"red\",1) <> 0 THEN RED:\nEND\nGREEN: SEND_CMD \"cmd=stop\"\nEND\nRED: END\nOFF: SEND_CMD \"cmd=play,zones=" + passeddata.Command.btn_activateOutputs +",name=\"\""+passeddata.Command.btn_filename+"\"\"\"\nEND\n";
                 //forces tagged combobox to update the structure. this saves this one back to the comobox
                 selectedComboBox.Tag = passeddata;
 

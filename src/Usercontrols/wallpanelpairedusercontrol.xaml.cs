@@ -1011,7 +1011,7 @@ namespace PelteNia.Usercontrols
                     toggle_IdentifyMode.Visibility = Visibility.Visible;
                     label_OnlineStatus.Visibility = Visibility.Visible;
 
-                    button_Unpair.Visibility = Visibility.Hidden;
+                    button_Unpair.Visibility = Visibility.Visible;
                 }
             }
             catch (Exception ex)
