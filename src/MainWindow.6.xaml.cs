@@ -315,6 +315,7 @@ namespace PelteNia
                         {
 
                             Helper_RefreshWallpanelsUIValueFromRepository();                                                                                                  // always re-fresh the UI whenever retrieve happens.
+                            RepoManagement.Helper_ShowPairedWallpanelsNoSlotHoldsOnSlotControls();
 
                             if (showConfirmationDialog)
                             {

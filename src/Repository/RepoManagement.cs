@@ -3,7 +3,8 @@
  * slot index 0 = A1 ... 15 = D4, bus = zone, slot = wallpanel number). It reads the device's paired slaves,
  * warns about configured slots the device has not paired, writes each slot's bus/slot and index into the
  * panel's slave.cfg and version.json, sends the slave folders to the device and has the slaves updated,
- * showing each slot's progress in the WallpanelUpdateStatusWindow.
+ * showing each slot's progress in the WallpanelUpdateStatusWindow, and hands the paired wallpanels no slot
+ * holds to the main window's slot controls.
  */
 using System;
 using System.Collections.Generic;
@@ -14,6 +15,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PelteNia.DialogBoxes;
 using PelteNia.Helpers;
+using PelteNia.Usercontrols;
 using static PelteNia.Repository.RepoConfig;
 
 namespace PelteNia.Repository
@@ -125,6 +127,10 @@ namespace PelteNia.Repository
 
             GetDeviceSlaveStatus();
             Zones_Wallpanels zones_Wallpanels_FW = attemptMappingUnmatchedWallpanel ? Helper_GetPairedWallpanelsNoSlotHolds(slots) : new Zones_Wallpanels();
+            if (attemptMappingUnmatchedWallpanel)
+            {
+                Helper_HandPairedWallpanelsNoSlotHoldsToSlotControls(slots, zones_Wallpanels_FW);
+            }
 
             WallpanelUpdateStatusWindow statusWindow = new WallpanelUpdateStatusWindow();
             mainWindow.WallpanelUpdateStatusSubWindow = statusWindow;
@@ -320,13 +326,53 @@ namespace PelteNia.Repository
         }
 
         /// <summary>
-        /// The paired wallpanels no slot holds, placed by the bus/slot of their slave.cfg on the device.
+        /// Reads the device's paired slaves and hands those no slot holds to the slot controls of the main window.
+        /// </summary>
+        public static void Helper_ShowPairedWallpanelsNoSlotHoldsOnSlotControls()
+        {
+            ZoneX_WallpanelY[] slots = Helper_GetSlots(((MainWindow)Application.Current.MainWindow).ActiveRepo.Zones_Wallpanels);
+            GetDeviceSlaveStatus();
+            Helper_HandPairedWallpanelsNoSlotHoldsToSlotControls(slots, Helper_GetPairedWallpanelsNoSlotHolds(slots));
+        }
+
+        /// <summary>
+        /// Gives each paired wallpanel no slot holds to the control of its own slot (bus/slot) when that slot is empty,
+        /// else of the first empty slot of its zone, which then offers to retrieve it; clears the other controls.
+        /// </summary>
+        private static void Helper_HandPairedWallpanelsNoSlotHoldsToSlotControls(ZoneX_WallpanelY[] slots, Zones_Wallpanels zones_Wallpanels_FW)
+        {
+            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
+            WallpanelPairedUserControl[] slotControls =
+            {
+                mainWindow.wallpanelPairedUserControl_ZoneA_WP1, mainWindow.wallpanelPairedUserControl_ZoneA_WP2, mainWindow.wallpanelPairedUserControl_ZoneA_WP3, mainWindow.wallpanelPairedUserControl_ZoneA_WP4,
+                mainWindow.wallpanelPairedUserControl_ZoneB_WP1, mainWindow.wallpanelPairedUserControl_ZoneB_WP2, mainWindow.wallpanelPairedUserControl_ZoneB_WP3, mainWindow.wallpanelPairedUserControl_ZoneB_WP4,
+                mainWindow.wallpanelPairedUserControl_ZoneC_WP1, mainWindow.wallpanelPairedUserControl_ZoneC_WP2, mainWindow.wallpanelPairedUserControl_ZoneC_WP3, mainWindow.wallpanelPairedUserControl_ZoneC_WP4,
+                mainWindow.wallpanelPairedUserControl_ZoneD_WP1, mainWindow.wallpanelPairedUserControl_ZoneD_WP2, mainWindow.wallpanelPairedUserControl_ZoneD_WP3, mainWindow.wallpanelPairedUserControl_ZoneD_WP4
+            };
+            ZoneX_WallpanelY[] fwSlots = Helper_GetSlots(zones_Wallpanels_FW);
+
+            Array.ForEach(slotControls, c => c.gZoneX_WallpanelY_fwUnassigned = new ZoneX_WallpanelY());
+            // Wallpanels whose own slot is empty first, so that the others only take the slots left.
+            foreach (int i in Enumerable.Range(0, fwSlots.Length).Where(i => fwSlots[i].properties.serial != string.Empty).OrderBy(i => slots[i].configurations.slaveFolderName != string.Empty))
+            {
+                int slotIndex = new[] { i }.Concat(Enumerable.Range(i / 4 * 4, 4)).FirstOrDefault(j => slots[j].configurations.slaveFolderName == string.Empty && slotControls[j].gZoneX_WallpanelY_fwUnassigned.properties.serial == string.Empty, -1);
+                if (slotIndex >= 0)
+                {
+                    slotControls[slotIndex].gZoneX_WallpanelY_fwUnassigned = fwSlots[i];
+                }
+            }
+            Array.ForEach(slotControls, c => c.UpdateFormValues());
+        }
+
+        /// <summary>
+        /// The paired wallpanels no slot holds, placed by the bus/slot of their slave.cfg on the device, with the model of their version.json there.
         /// </summary>
         private static Zones_Wallpanels Helper_GetPairedWallpanelsNoSlotHolds(ZoneX_WallpanelY[] slots)
         {
             Zones_Wallpanels zones_Wallpanels_FW = new Zones_Wallpanels();
             ZoneX_WallpanelY[] fwSlots = Helper_GetSlots(zones_Wallpanels_FW);
             string localFilePath = Helper_ApplicationPathHandler.GET_Path_AppRoamingTempFolderPath() + "slave.cfg";
+            string localVersionFilePath = Helper_ApplicationPathHandler.GET_Path_AppRoamingTempFolderPath() + "version.json";
 
             foreach (string slaveFolderName in pairedSlaveFolderNames.Where(n => !slots.Any(s => s.configurations.slaveFolderName == n)))
             {
@@ -337,12 +383,16 @@ namespace PelteNia.Repository
                     {
                         fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].properties.serial = slaveFolderName;
                         fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].configurations.slaveFolderName = slaveFolderName;
+                        if (Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/version.json", localVersionFilePath, true, false, false, false))
+                        {
+                            fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].properties.model = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(File.ReadAllText(localVersionFilePath)).ModelName;
+                        }
                     }
                 }
-                // The temp folder is zipped on export, so the retrieved file is not left there.
-                if (File.Exists(localFilePath))
+                // The temp folder is zipped on export, so the retrieved files are not left there.
+                foreach (string retrievedFilePath in new[] { localFilePath, localVersionFilePath }.Where(File.Exists))
                 {
-                    File.Delete(localFilePath);
+                    File.Delete(retrievedFilePath);
                 }
             }
             return zones_Wallpanels_FW;
