@@ -52,8 +52,8 @@ namespace PelteNia.DialogBoxes
 
     public enum PromptOptionsWindowButtonEnum { RetrieveSend, SendModifiedSendAll, RetrieveRemove, CommunicationsOption }
 
-    // Closing the prompt cancels: CENTER and Close are the cancel result.
-    public enum PromptOptionsWindowButtonResultEnum { LEFT, RIGHT, CANCEL, CENTER = CANCEL, Close = CANCEL }
+    // Closing the prompt cancels: CANCEL is the default result, and CENTER and Close are the same value.
+    public enum PromptOptionsWindowButtonResultEnum { CANCEL, LEFT, RIGHT, CENTER = CANCEL, Close = CANCEL }
 }
 
 namespace PelteNia.Wallpanels

@@ -300,8 +300,6 @@ public partial class MainWindow : Window
 
     private void MainWindow_Loaded(object sender, RoutedEventArgs e)
     {
-        MainWindowAddEventHandlers();
-
         // **************************
         // DELAY FOR SPLASH SCREEN
         // **************************

@@ -201,6 +201,8 @@ namespace PelteNia.Helpers
 
                 mainWindow.StopUpdater();
 
+                infoPopupWindow = new InfoPopupWindow();
+                infoPopupWindow.Show();
                 infoPopupWindow.InfoWindow_PrintMessage("Connecting to BRINOBEX");
                 // Redo the COM port connection
                 if (((MainWindow)Application.Current.MainWindow).MainWindow_Reconnect_To_SelectedComport_WithRetries() != string.Empty)

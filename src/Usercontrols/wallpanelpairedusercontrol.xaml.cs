@@ -903,11 +903,11 @@ namespace PelteNia.Usercontrols
                 }
                 else if (model.ToUpper() == "WP4M")
                 {
-                    ActiveRemoteControlType = RemoteControlEnumType.WP4S;       //current fw set itself as the WP4S
+                    ActiveRemoteControlType = RemoteControlEnumType.WP4M;
                 }
                 else if (model.ToUpper() == "WP4M_EU")
                 {
-                    ActiveRemoteControlType = RemoteControlEnumType.WP4S_EU;    //current fw set itself as the WP4S_EU
+                    ActiveRemoteControlType = RemoteControlEnumType.WP4M_EU;
                 }
                 else if (model.ToUpper() == "WP4R_EU")
                 {
@@ -943,6 +943,8 @@ namespace PelteNia.Usercontrols
                     ActiveRemoteControlType != RemoteControlEnumType.WPBT && 
                     ActiveRemoteControlType != RemoteControlEnumType.WP4S && 
                     ActiveRemoteControlType != RemoteControlEnumType.WP4S_EU && 
+                    ActiveRemoteControlType != RemoteControlEnumType.WP4M && 
+                    ActiveRemoteControlType != RemoteControlEnumType.WP4M_EU && 
                     ActiveRemoteControlType != RemoteControlEnumType.WP4R_EU && 
                     ActiveRemoteControlType != RemoteControlEnumType.WPVOL_EU &&
                     ActiveRemoteControlType != RemoteControlEnumType.WPBT_EU)
