@@ -25,7 +25,6 @@ namespace PelteNia
         public event EventHandler<DataEventArgs> performStatusUpdate;
 
         private volatile bool running;
-        private Thread worker;
 
         public void Start()
         {
@@ -35,9 +34,7 @@ namespace PelteNia
             }
 
             running = true;
-            worker = new Thread(Run);
-            worker.IsBackground = true;
-            worker.Start();
+            new Thread(Run) { IsBackground = true }.Start();
         }
 
         // Returns at once: the worker may be waiting on the UI thread, which is the usual caller.

@@ -43,6 +43,15 @@ namespace PelteNia.Repository
             return WALLPANEL_ZONES[slotIndex / 4].ToString() + (slotIndex % 4 + 1).ToString();
         }
 
+        private const string WALLPANEL_NOT_HELD_ERROR = "ERROR: The wallpanel is not held by a slot.";
+
+        // The wallpanel index ("A1" ... "D4") of the main window's slot holding the wallpanel, null when no slot holds it.
+        private static string Helper_GetWallpanelIndexOfHeldWallpanel(ZoneX_WallpanelY zoneX_WallpanelY)
+        {
+            int slotIndex = Array.IndexOf(Helper_GetSlots(((MainWindow)Application.Current.MainWindow).ActiveRepo.Zones_Wallpanels), zoneX_WallpanelY);
+            return slotIndex < 0 ? null : Helper_GetWallpanelIndex(slotIndex);
+        }
+
         /// <summary>
         /// Fills ActiveRepo.Device_Rs485 with the slaves the device has paired ("print slaves") and whether each
         /// is online ("slave isonline"). A slave held by a slot carries that slot's serial, as GetRemotesStatus compares.
@@ -239,13 +248,12 @@ namespace PelteNia.Repository
         /// <returns>"" when done, else an error starting with "ERROR"</returns>
         public static string Helper_UpdateSlaveX_SlaveCfg_FileAndFolder(ZoneX_WallpanelY zoneX_WallpanelY)
         {
-            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
-            int slotIndex = Array.IndexOf(Helper_GetSlots(mainWindow.ActiveRepo.Zones_Wallpanels), zoneX_WallpanelY);
-            if (slotIndex < 0)
+            string wallpanelIndex = Helper_GetWallpanelIndexOfHeldWallpanel(zoneX_WallpanelY);
+            if (wallpanelIndex == null)
             {
-                return "ERROR: The wallpanel is not held by a slot.";
+                return WALLPANEL_NOT_HELD_ERROR;
             }
-            return Helper_RewriteSlaveCfg(Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath() + zoneX_WallpanelY.configurations.slaveFolderName + "\\slave.cfg", Helper_GetWallpanelIndex(slotIndex));
+            return Helper_RewriteSlaveCfg(Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath() + zoneX_WallpanelY.configurations.slaveFolderName + "\\slave.cfg", wallpanelIndex);
         }
 
         /// <summary>
@@ -255,13 +263,12 @@ namespace PelteNia.Repository
         /// <returns>"" when done, else an error starting with "ERROR"</returns>
         public static string Helper_UpdateSlaveX_VersionJson_FileAndFolder(ZoneX_WallpanelY zoneX_WallpanelY, bool realPanel)
         {
-            MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
-            int slotIndex = Array.IndexOf(Helper_GetSlots(mainWindow.ActiveRepo.Zones_Wallpanels), zoneX_WallpanelY);
-            if (slotIndex < 0)
+            string wallpanelIndex = Helper_GetWallpanelIndexOfHeldWallpanel(zoneX_WallpanelY);
+            if (wallpanelIndex == null)
             {
-                return "ERROR: The wallpanel is not held by a slot.";
+                return WALLPANEL_NOT_HELD_ERROR;
             }
-            return Helper_RewriteVersionJson(Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath(), zoneX_WallpanelY.configurations.slaveFolderName, Helper_GetWallpanelIndex(slotIndex), realPanel);
+            return Helper_RewriteVersionJson(Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath(), zoneX_WallpanelY.configurations.slaveFolderName, wallpanelIndex, realPanel);
         }
 
         /// <summary>
@@ -381,11 +388,12 @@ namespace PelteNia.Repository
                     Config_Slave config_Slave = Helper_AccessoryFunctionHelpers.Helper_SlaveCfg_ConvertJSONStringToObject(File.ReadAllText(localFilePath));
                     if (config_Slave.bus >= 0 && config_Slave.bus < 4 && config_Slave.slot >= 1 && config_Slave.slot <= 4)
                     {
-                        fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].properties.serial = slaveFolderName;
-                        fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].configurations.slaveFolderName = slaveFolderName;
+                        ZoneX_WallpanelY fwSlot = fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1];
+                        fwSlot.properties.serial = slaveFolderName;
+                        fwSlot.configurations.slaveFolderName = slaveFolderName;
                         if (Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/version.json", localVersionFilePath, true, false, false, false))
                         {
-                            fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1].properties.model = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(File.ReadAllText(localVersionFilePath)).ModelName;
+                            fwSlot.properties.model = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(File.ReadAllText(localVersionFilePath)).ModelName;
                         }
                     }
                 }
