@@ -517,6 +517,10 @@ namespace PelteNia
                 {
                     MainWindow_Initiate_Session(false);
                 }
+                else if (this.MainWindow_DeviceIsConnectedFlag == true)
+                {
+                    this.StartUpdater();
+                }
             }
         }
 

@@ -55,6 +55,13 @@ namespace PelteNia
         /// <param name="e"></param>
         public void Button_Save_Click(object sender, RoutedEventArgs e)
         {
+            // Check the Bluetooth settings of a WPBT before anything is removed
+            if (!WPXX_UC.Helper_WPBT_VerifyAndValidateInputFields(WPXX_UC.ActiveRemoteControlType != PelteNia.Repository.RemoteControlEnumType.WPBT
+                && WPXX_UC.ActiveRemoteControlType != PelteNia.Repository.RemoteControlEnumType.WPBT_EU))
+            {
+                return;
+            }
+
             // Remove existing configs
             string errRemove = WPXX_UC.Helper_RemoveExistingSlaveConfiguration();
 

@@ -343,8 +343,8 @@ namespace PelteNia.Repository
         }
 
         /// <summary>
-        /// Gives each paired wallpanel no slot holds to the control of its own slot (bus/slot) when that slot is empty,
-        /// else of the first empty slot of its zone, which then offers to retrieve it; clears the other controls.
+        /// Gives each paired wallpanel no slot holds to the control of the slot its files name when that slot is empty,
+        /// which then offers to retrieve it; clears the other controls.
         /// </summary>
         private static void Helper_HandPairedWallpanelsNoSlotHoldsToSlotControls(ZoneX_WallpanelY[] slots, Zones_Wallpanels zones_Wallpanels_FW)
         {
@@ -358,21 +358,23 @@ namespace PelteNia.Repository
             };
             ZoneX_WallpanelY[] fwSlots = Helper_GetSlots(zones_Wallpanels_FW);
 
-            Array.ForEach(slotControls, c => c.gZoneX_WallpanelY_fwUnassigned = new ZoneX_WallpanelY());
-            // Wallpanels whose own slot is empty first, so that the others only take the slots left.
-            foreach (int i in Enumerable.Range(0, fwSlots.Length).Where(i => fwSlots[i].properties.serial != string.Empty).OrderBy(i => slots[i].configurations.slaveFolderName != string.Empty))
+            for (int i = 0; i < slotControls.Length; i++)
             {
-                int slotIndex = new[] { i }.Concat(Enumerable.Range(i / 4 * 4, 4)).FirstOrDefault(j => slots[j].configurations.slaveFolderName == string.Empty && slotControls[j].gZoneX_WallpanelY_fwUnassigned.properties.serial == string.Empty, -1);
-                if (slotIndex >= 0)
+                if (fwSlots[i].properties.serial != string.Empty && slots[i].configurations.slaveFolderName == string.Empty)
                 {
-                    slotControls[slotIndex].gZoneX_WallpanelY_fwUnassigned = fwSlots[i];
+                    slotControls[i].gZoneX_WallpanelY_fwUnassigned = fwSlots[i];
                 }
+                else
+                {
+                    slotControls[i].gZoneX_WallpanelY_fwUnassigned = new ZoneX_WallpanelY();
+                }
+                slotControls[i].UpdateFormValues();
             }
-            Array.ForEach(slotControls, c => c.UpdateFormValues());
         }
 
         /// <summary>
-        /// The paired wallpanels no slot holds, placed by the bus/slot of their slave.cfg on the device, with the model of their version.json there.
+        /// The paired wallpanels no slot holds, placed by the WallpanelIndex of their version.json on the device, else by the
+        /// bus/slot of their slave.cfg there, with the model of their version.json.
         /// </summary>
         private static Zones_Wallpanels Helper_GetPairedWallpanelsNoSlotHolds(ZoneX_WallpanelY[] slots)
         {
@@ -383,18 +385,28 @@ namespace PelteNia.Repository
 
             foreach (string slaveFolderName in pairedSlaveFolderNames.Where(n => !slots.Any(s => s.configurations.slaveFolderName == n)))
             {
-                if (Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/slave.cfg", localFilePath, true, false, false, false))
+                Config_Version config_Version = new Config_Version();
+                if (Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/version.json", localVersionFilePath, true, false, false, false))
+                {
+                    config_Version = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(File.ReadAllText(localVersionFilePath));
+                }
+                string wallpanelIndex = config_Version.WallpanelIndex;
+                // Older panels have no WallpanelIndex in their version.json: their slave.cfg names the slot.
+                if (wallpanelIndex == string.Empty && Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/slave.cfg", localFilePath, true, false, false, false))
                 {
                     Config_Slave config_Slave = Helper_AccessoryFunctionHelpers.Helper_SlaveCfg_ConvertJSONStringToObject(File.ReadAllText(localFilePath));
                     if (config_Slave.bus >= 0 && config_Slave.bus < 4 && config_Slave.slot >= 1 && config_Slave.slot <= 4)
                     {
-                        ZoneX_WallpanelY fwSlot = fwSlots[config_Slave.bus * 4 + config_Slave.slot - 1];
-                        fwSlot.properties.serial = slaveFolderName;
-                        fwSlot.configurations.slaveFolderName = slaveFolderName;
-                        if (Helper_ConfigurationController.Helper_FileSystem_XMODEM_RetrieveSingleFile(Helper_FirmwarePathHandler.GET_Path_AccessorySlaveFolderPath() + slaveFolderName + "/version.json", localVersionFilePath, true, false, false, false))
-                        {
-                            fwSlot.properties.model = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(File.ReadAllText(localVersionFilePath)).ModelName;
-                        }
+                        wallpanelIndex = Helper_GetWallpanelIndex(config_Slave.bus * 4 + config_Slave.slot - 1);
+                    }
+                }
+                for (int i = 0; i < fwSlots.Length; i++)
+                {
+                    if (Helper_GetWallpanelIndex(i) == wallpanelIndex)
+                    {
+                        fwSlots[i].properties.serial = slaveFolderName;
+                        fwSlots[i].properties.model = config_Version.ModelName;
+                        fwSlots[i].configurations.slaveFolderName = slaveFolderName;
                     }
                 }
                 // The temp folder is zipped on export, so the retrieved files are not left there.
