@@ -32,7 +32,7 @@ namespace PelteNia.DialogBoxes
 
         private void Button_Exit_Click(object sender, RoutedEventArgs e) => Close();
 
-        private void Button_Confirm_Click(object sender, RoutedEventArgs e) => Close();
+        private void Button_Confirm_Click(object sender, RoutedEventArgs e) { performAction?.Invoke(); Close(); }
 
         private void DeveloperMode_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
