@@ -6,6 +6,7 @@
 namespace PelteNia
 {
     using Newtonsoft.Json;
+    using System.Runtime.Serialization;
     using System.Text.Json.Serialization;
 
     // Enumerations
@@ -43,6 +44,8 @@ namespace PelteNia
         /// here.
         /// </summary>
         [JsonProperty("volume-override")]
+        [EnumMember(Value = "volume-override")]
+        [JsonStringEnumMemberName("volume-override")]
         volume_override = 2,
         PriorityPrecedence_PriorityOverPaging = 3,
         PriorityPrecedence_PagingOverPriority = 4,
@@ -71,10 +74,16 @@ namespace PelteNia
         /// reordering the members does not change them.
         /// </summary>
         [JsonProperty("auto-tv")]
+        [EnumMember(Value = "auto-tv")]
+        [JsonStringEnumMemberName("auto-tv")]
         auto_tv = 0,
         [JsonProperty("priority-1")]
+        [EnumMember(Value = "priority-1")]
+        [JsonStringEnumMemberName("priority-1")]
         priority_1 = 1,
         [JsonProperty("priority-1-rx1")]
+        [EnumMember(Value = "priority-1-rx1")]
+        [JsonStringEnumMemberName("priority-1-rx1")]
         priority_1_rx1 = 2,
         [JsonProperty("rx1")]
         rx1 = 3,
@@ -95,6 +104,8 @@ namespace PelteNia
         [JsonProperty("lowering")]
         lowering = 1,
         [JsonProperty("clean-feed")]
+        [EnumMember(Value = "clean-feed")]
+        [JsonStringEnumMemberName("clean-feed")]
         clean_feed = 2,
         [JsonProperty("mute")]
         mute = 3,
