@@ -6,8 +6,8 @@ namespace PelteNia.Helpers {
         public static bool FileNamePath_CheckAndCreateDirectoryIfDoesNotExist(string filename)
         {
             try { 
-                string folderPath = filename.Substring(0, filename.LastIndexOf('\\'));
-                if (!System.IO.Directory.Exists(folderPath))
+                string folderPath = System.IO.Path.GetDirectoryName(filename);
+                if (!string.IsNullOrEmpty(folderPath) && !System.IO.Directory.Exists(folderPath))
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
                 }
