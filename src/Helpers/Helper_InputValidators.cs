@@ -33,9 +33,9 @@ namespace PelteNia.Helpers
                 return false;
             for ( int i = 0; i < s.Length; ++i )
             {
-                // Code units 0x41 to 0x7A pass here; others fall through to the digit range 48–57
+                // Code units 0x41 to 0x5A and 0x61 to 0x7A pass here; others fall through to the digit range 48–57
                 // and then to space, so "Ab 9" passes and "a-b" fails.
-                if ( ( s[i] < 0x41 ) || ( s[i] >= 0x7B ) )
+                if ( ( s[i] < 0x41 ) || ( s[i] >= 0x7B ) || ( ( s[i] > 0x5A ) && ( s[i] < 0x61 ) ) )
                 {
                     if ( ( s[i] < 48 ) || ( s[i] >= 0x3A ) )
                     {

@@ -22,6 +22,7 @@ namespace PelteNia.Tests
         [InlineData("a-b", false)]
         [InlineData("a{b", false)]
         [InlineData("a:b", false)]
+        [InlineData("a_b", false)]
         public void AlphanumericOnly_AcceptsLettersDigitsAndSpaces(string s, bool ok)
             => Assert.Equal(ok, Helper_InputValidators.ValidateString_IsAlphanumericOnly(s));
     }
