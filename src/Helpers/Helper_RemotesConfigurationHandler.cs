@@ -73,7 +73,7 @@ namespace PelteNia.Helpers
                                     {
                                         index++;
 
-                                        String nextLine = read.ReadLine();
+                                        String nextLine = read.ReadLine() ?? "";
                                         // If no STEREO_ENABLED line has been seen yet, the setting
                                         // is inserted just before a line made of a single NUL
                                         // character; that NUL line is still copied after it.
