@@ -1471,6 +1471,7 @@ Device configuration backup and restore is now completed.", "Success", PromptAle
                                         }                                      
                                     }
                                     stpWatch.Stop();
+                                    operationStatus = true;
                                     if ((x.TotalUserDataBytesSent != fileBuffer.Length) || (readResponse.Contains("ERROR")))
                                     {
                                         MainWindowHelper.Helper_Popup_ShowAlertMessage("Failed to complete xmodem transfer of default image " + fileName, "Error", PromptAlertWindowButtonEnum.OK);
