@@ -570,7 +570,7 @@ namespace PelteNia
                   }
                 }
 
-                if (retries > 0)
+                if (retries >= 0)
                 {
                   string commandResponse = "";
                   ProgressStart("Resetting Device");
@@ -609,7 +609,7 @@ namespace PelteNia
                     i++;
                   }
                   ProgressStop();
-                  if ((string.IsNullOrEmpty(commandResponse) == false) || i >= 100)
+                  if ((string.IsNullOrEmpty(commandResponse) == false) || i > 100)
                   {
                     MainWindowHelper.Helper_Popup_ShowAlertMessage("Firmware update incomplete.\nUnable to reset device.\n\n• Power device off\n• Wait 2 seconds\n• Power device on\n• Wait for device to start up", "Error", PromptAlertWindowButtonEnum.OK);
                   }
