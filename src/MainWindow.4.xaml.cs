@@ -410,8 +410,9 @@ namespace PelteNia
             WindowInteropHelper helper = new WindowInteropHelper(Window.GetWindow(this));
             Screen screen = Screen.FromHandle(helper.Handle);
 
-            int workingWidthWindow = screen.WorkingArea.Width;
-            int workingHeightWindow = screen.WorkingArea.Height;
+            var fromDevice = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
+            int workingWidthWindow = (int)(screen.WorkingArea.Width * fromDevice.M11);
+            int workingHeightWindow = (int)(screen.WorkingArea.Height * fromDevice.M22);
 
             Console.WriteLine("Current monitor is " + screen.DeviceName);
             Console.WriteLine("Current monitor width = " + screen.WorkingArea.Width.ToString());
@@ -434,8 +435,8 @@ namespace PelteNia
                 this.Height = 808;
             }
 
-            this.Top = ((int)workingHeightWindow / 2) - (this.Height / 2) + screen.WorkingArea.Top;
-            this.Left = ((int)workingWidthWindow / 2) - (this.Width / 2) + screen.WorkingArea.Left;
+            this.Top = ((int)workingHeightWindow / 2) - (this.Height / 2) + screen.WorkingArea.Top * fromDevice.M22;
+            this.Left = ((int)workingWidthWindow / 2) - (this.Width / 2) + screen.WorkingArea.Left * fromDevice.M11;
         }
 
         private void Button_Manual_Click(object sender, RoutedEventArgs e)
