@@ -66,8 +66,8 @@ namespace PelteNia
                 return;
             }
 
-            string sError = string.Empty;
-            if(Helper_ExportConfiguration(Helper_ApplicationPathHandler.GET_Path_AppRoamingZippedAllConfigurationFileName()).Contains("ERROR") == false)
+            string sError = Helper_ExportConfiguration(Helper_ApplicationPathHandler.GET_Path_AppRoamingZippedAllConfigurationFileName());
+            if(sError.Contains("ERROR") == false)
             {
                 sError = Helper_ConfigurationController.Helper_UploadDeviceConfigurationFileToFirmware();
                 if (sError == string.Empty)
@@ -96,11 +96,14 @@ namespace PelteNia
             StartUpdater();
             Helper_EnableWallpanelsCompatibilityStatus();
 
-            // Clear the audio zone dirty flags.
-            Helper_ClearAudioDirtyFlag();
+            if (sError == string.Empty)
+            {
+                // Clear the audio zone dirty flags.
+                Helper_ClearAudioDirtyFlag();
 
-            // Clear the dirty flags for all wallpanels.
-            Helper_ClearAllWallpanelDirtyFlag();
+                // Clear the dirty flags for all wallpanels.
+                Helper_ClearAllWallpanelDirtyFlag();
+            }
         }
 
         /// <summary>
@@ -296,6 +299,7 @@ namespace PelteNia
                     label_connectedDeviceserialNumber.Content = ActiveRepo.Device_Version.serial;
 
                     #region Read configuration
+                    bool retrievedFlag = false;
                     string interpretResult = Helper_ConfigurationController.Helper_DownloadConfigurationFileFromFirmware();
                     string resultString = Helper_WallpanelHandler.Helper_DownloadSlavesConfigFromDevice(flag_DownloadVersionJSONOnly: false);
 
@@ -316,6 +320,8 @@ namespace PelteNia
 
                             Helper_RefreshWallpanelsUIValueFromRepository();                                                                                                  // always re-fresh the UI whenever retrieve happens.
                             RepoManagement.Helper_ShowPairedWallpanelsNoSlotHoldsOnSlotControls();
+
+                            retrievedFlag = true;
 
                             if (showConfirmationDialog)
                             {
@@ -363,7 +369,7 @@ namespace PelteNia
 
                     // Clear the dirty flags for all wallpanels.
                     Helper_ClearAllWallpanelDirtyFlag();
-                    return true;
+                    return retrievedFlag;
                 }
             }
             else
@@ -489,6 +495,12 @@ namespace PelteNia
                 if (Helper_ConfigurationController.Helper_GenerateConfigurationFileFromLocalRepository(Helper_ApplicationPathHandler.GET_Path_AppRoamingZ624FileName()) != string.Empty)
                 {
                     Console.WriteLine("Successfully exported the configuration file");
+                }
+                else
+                {
+                    MainWindowHelper.Helper_Popup_ShowAlertMessage("Unable to export the configuration files.\nPlease try again or reinstalling the software.",
+                        "Failed", PromptAlertWindowButtonEnum.Continue);
+                    sError = "ERROR";
                 }
             }
             else
