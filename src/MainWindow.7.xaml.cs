@@ -518,6 +518,10 @@ namespace PelteNia
                     return "ERROR: Failed to write repository contents into file. Error is:" + repositoryFileGenerationException.Message.ToString();
                 }
             }
+            else
+            {
+                return "ERROR: Failed to generate repository backup file.";
+            }
             return string.Empty;
         }
 
@@ -552,12 +556,16 @@ namespace PelteNia
                             if (_reply.Contains("JSON error"))
                             {
                                 Console.WriteLine("ERROR: Command failed on :" + _reply);
+                                error = "ERROR: One or more restore commands failed. Backup file was kept.";
                             }
                         }
                     }
 
 
-                    File.Delete(path);
+                    if (error == string.Empty)
+                    {
+                        File.Delete(path);
+                    }
                 }
                 else
                 {
