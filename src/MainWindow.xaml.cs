@@ -552,7 +552,7 @@ public partial class MainWindow : Window
                                 Console.WriteLine("[TimeSpan]: " + command + " : " + (System.DateTime.Now - timeBegin).TotalMilliseconds.ToString() + " ms");
                                 break;
                             }
-                            else if(COM_PORT_RESULT.ToUpper().IndexOf("OK") != -1)
+                            else if(COM_PORT_RESULT.ToUpper().IndexOf("OK") != -1 && COM_PORT_RESULT.IndexOf("ERROR") == -1)
                             {
                                 break;
                             }
@@ -645,7 +645,7 @@ public partial class MainWindow : Window
                             {
                                 break;
                             }
-                            else if (COM_PORT_RESULT.ToUpper().IndexOf("OK") != -1)
+                            else if (COM_PORT_RESULT.ToUpper().IndexOf("OK") != -1 && COM_PORT_RESULT.IndexOf("ERROR") == -1)
                             {
                                 break;
                             }
