@@ -67,7 +67,8 @@ namespace PelteNia
         /// <param name="e"></param>
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            DragMove();
+            if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+                DragMove();
         }
 
         /// <summary>
