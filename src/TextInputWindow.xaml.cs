@@ -36,7 +36,7 @@ namespace PelteNia
 
             textbox_Value.MaxLength = Length;
             if (textbox_Value.Text.Length > Length)
-                textbox_Value.Text.Substring(0, Length - 1);
+                textbox_Value.Text = textbox_Value.Text.Substring(0, Length);
 
             if (textInputValidatorEnum == TextInputValidatorEnum.AlphaNumeric)
                 label_InputValidator.Content = String.Format("Maximum of {0} alphanumeric characters", Length);
