@@ -91,7 +91,7 @@ namespace PelteNia.Usercontrols
                 this.WallpanelZoneX,
                 AccJSONVersion,
                 configVersionNumber,
-                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2),
+                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3),
                 gZoneX_WallpanelY.properties.name,
                 gZoneX_WallpanelY.properties.serial,
                 gZoneX_WallpanelY.properties.app,
@@ -197,7 +197,7 @@ namespace PelteNia.Usercontrols
                 this.WallpanelZoneX,
                 AccJSONVersion,
                 configVersionNumber,
-                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2),
+                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3),
                 gZoneX_WallpanelY.properties.name,
                 gZoneX_WallpanelY.properties.serial,
                 gZoneX_WallpanelY.properties.app,
@@ -265,7 +265,7 @@ namespace PelteNia.Usercontrols
                 this.WallpanelZoneX,
                 AccJSONVersion,
                 configVersionNumber,
-                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2),
+                System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3),
                 gZoneX_WallpanelY.properties.name,
                 gZoneX_WallpanelY.properties.serial,
                 gZoneX_WallpanelY.properties.app,
@@ -320,7 +320,10 @@ namespace PelteNia.Usercontrols
 
                 textInputWindow.UpdateFormValues();
                 textInputWindow.performAction = new Action<string>(this.Helper_WPBT_ChangeName);
+                string nameBeforeDialog = this.textbox_bluetoothName.Text;
                 textInputWindow.ShowDialog();
+                if (this.textbox_bluetoothName.Text == nameBeforeDialog)
+                    return "ERROR";
             }
             return string.Empty;
         }
