@@ -63,21 +63,22 @@ namespace PelteNia.Usercontrols
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
                         RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
-                        if (!files[i].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files[i]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (files[i].Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("enc"))
+                            else if (fileName.Contains("enc"))
                             {
                                 data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
                             }
@@ -138,19 +139,19 @@ namespace PelteNia.Usercontrols
                         RepoConfig.Config_Version data6 = new RepoConfig.Config_Version();
                         if (!files2[j].Contains("btnenc.json"))
                         {
-                            if (files2[j].Contains("btn"))
+                            if (Path.GetFileName(files2[j]).Contains("btn"))
                             {
                                 data5 = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string2);
                             }
-                            else if (files2[j].Contains("led"))
+                            else if (Path.GetFileName(files2[j]).Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string2);
                             }
-                            else if (files2[j].Contains("enc"))
+                            else if (Path.GetFileName(files2[j]).Contains("enc"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string2);
                             }
-                            else if (files2[j].Contains("version"))
+                            else if (Path.GetFileName(files2[j]).Contains("version"))
                             {
                                 data6 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string2);
                             }
@@ -228,19 +229,19 @@ namespace PelteNia.Usercontrols
                         RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
                         if (!files3[k].Contains("btnenc.json"))
                         {
-                            if (files3[k].Contains("btn"))
+                            if (Path.GetFileName(files3[k]).Contains("btn"))
                             {
                                 _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("led"))
+                            else if (Path.GetFileName(files3[k]).Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("enc"))
+                            else if (Path.GetFileName(files3[k]).Contains("enc"))
                             {
                                 data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("version"))
+                            else if (Path.GetFileName(files3[k]).Contains("version"))
                             {
                                 data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
                             }
@@ -268,7 +269,7 @@ namespace PelteNia.Usercontrols
                         streamReader4.Close();
                         fileStream4.Close();
                         RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("version"))
+                        if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
@@ -303,15 +304,15 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("btn"))
+                        if (Path.GetFileName(files4[l]).Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("led"))
+                        else if (Path.GetFileName(files4[l]).Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("version"))
+                        else if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -360,15 +361,15 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("btn"))
+                        if (Path.GetFileName(files4[l]).Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("led"))
+                        else if (Path.GetFileName(files4[l]).Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("version"))
+                        else if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -417,15 +418,15 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("btn"))
+                        if (Path.GetFileName(files4[l]).Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("led"))
+                        else if (Path.GetFileName(files4[l]).Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("version"))
+                        else if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -474,15 +475,15 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("btn"))
+                        if (Path.GetFileName(files4[l]).Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("led"))
+                        else if (Path.GetFileName(files4[l]).Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (files4[l].Contains("version"))
+                        else if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -537,19 +538,19 @@ namespace PelteNia.Usercontrols
                         RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
                         if (!files[i].Contains("btnenc.json"))
                         {
-                            if (files[i].Contains("btn"))
+                            if (Path.GetFileName(files[i]).Contains("btn"))
                             {
                                 data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("led"))
+                            else if (Path.GetFileName(files[i]).Contains("led"))
                             {
                                 data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("enc"))
+                            else if (Path.GetFileName(files[i]).Contains("enc"))
                             {
                                 data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("version"))
+                            else if (Path.GetFileName(files[i]).Contains("version"))
                             {
                                 data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
                             }
@@ -610,19 +611,19 @@ namespace PelteNia.Usercontrols
                         RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
                         if (!files3[k].Contains("btnenc.json"))
                         {
-                            if (files3[k].Contains("btn"))
+                            if (Path.GetFileName(files3[k]).Contains("btn"))
                             {
                                 _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("led"))
+                            else if (Path.GetFileName(files3[k]).Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("enc"))
+                            else if (Path.GetFileName(files3[k]).Contains("enc"))
                             {
                                 data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
                             }
-                            else if (files3[k].Contains("version"))
+                            else if (Path.GetFileName(files3[k]).Contains("version"))
                             {
                                 data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
                             }
@@ -650,7 +651,7 @@ namespace PelteNia.Usercontrols
                         streamReader4.Close();
                         fileStream4.Close();
                         RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
-                        if (files4[l].Contains("version"))
+                        if (Path.GetFileName(files4[l]).Contains("version"))
                         {
                             data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
@@ -692,15 +693,15 @@ namespace PelteNia.Usercontrols
                         RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
                         if (!files[i].Contains("btnenc.json"))
                         {
-                            if (files[i].Contains("btn"))
+                            if (Path.GetFileName(files[i]).Contains("btn"))
                             {
                                 data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("led"))
+                            else if (Path.GetFileName(files[i]).Contains("led"))
                             {
                                 data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
                             }
-                            else if (files[i].Contains("version"))
+                            else if (Path.GetFileName(files[i]).Contains("version"))
                             {
                                 data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
                             }
