@@ -114,7 +114,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -245,7 +245,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -317,7 +317,7 @@ namespace PelteNia.Usercontrols
             }
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -422,7 +422,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -528,7 +528,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -633,7 +633,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
@@ -738,7 +738,7 @@ namespace PelteNia.Usercontrols
 
 
             // Generate VERSION file
-            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            var versionConfig = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
