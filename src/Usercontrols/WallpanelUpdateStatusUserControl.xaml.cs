@@ -20,6 +20,8 @@ namespace PelteNia.Usercontrols {
             updateStatusTimer.Interval = TimeSpan.FromSeconds(1);
             updateStatusTimer.Tick += new EventHandler(UpdateWindow);
             updateStatusTimer.Start();
+            Loaded += (s, e) => updateStatusTimer.Start();
+            Unloaded += (s, e) => updateStatusTimer.Stop();
             Helper_ResetStatusToWaiting();
         }
 
