@@ -58,6 +58,9 @@ namespace PelteNia.Usercontrols
             updateViewTimer.Tick += new EventHandler(UpdateViewRealTime);
             updateViewTimer.Interval = TimeSpan.FromMilliseconds(10);
             updateViewTimer.Start();
+
+            Loaded += (s, e) => { updateStatusTimer.Start(); updateViewTimer.Start(); };
+            Unloaded += (s, e) => { updateStatusTimer.Stop(); updateViewTimer.Stop(); };
         }
 
         public void UpdateFormValues()
@@ -422,7 +425,14 @@ namespace PelteNia.Usercontrols
                         //DELETE SLAVE FOLDER ...
                         try
                         {
-                            Directory.Delete(System.IO.Path.Combine(Helpers.Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath() + gZoneX_WallpanelY.configurations.slaveFolderName), true);
+                            try
+                            {
+                                Directory.Delete(System.IO.Path.Combine(Helpers.Helper_ApplicationPathHandler.GET_Path_AppRoamingSlaveFolderPath() + gZoneX_WallpanelY.configurations.slaveFolderName), true);
+                            }
+                            catch (Exception ex)
+                            {
+                                MainWindowHelper.Helper_Popup_ShowAlertMessage("Failed to remove the slave folder. Error was: " + ex.Message.ToString(), "Error", PromptAlertWindowButtonEnum.Continue);
+                            }
 
                             if (gZoneX_WallpanelY.properties.serial != "" && 
                                 gZoneX_WallpanelY.properties.serial.Contains("XXX") == false &&
