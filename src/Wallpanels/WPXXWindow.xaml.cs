@@ -182,6 +182,7 @@ namespace PelteNia.Wallpanels
                 NameText = textbox.Text
             };
 
+            nameChangeWindow.performNameUpdate = (nameIndex, name) => PerformNameUpdate(index, name);
             nameChangeWindow.ShowDialog();
         }
 
@@ -205,6 +206,7 @@ namespace PelteNia.Wallpanels
                 NameText = textbox.Text
             };
 
+            nameChangeWindow.performNameUpdate = (nameIndex, name) => PerformNameUpdate(index, name);
             nameChangeWindow.ShowDialog();
         }
 
@@ -226,6 +228,7 @@ namespace PelteNia.Wallpanels
                 NameText = textbox.Text
             };
 
+            nameChangeWindow.performNameUpdate = (nameIndex, name) => PerformNameUpdate(index, name);
             nameChangeWindow.ShowDialog();
         }
 
@@ -247,6 +250,7 @@ namespace PelteNia.Wallpanels
                 NameText = textbox.Text
             };
 
+            nameChangeWindow.performNameUpdate = (nameIndex, name) => PerformNameUpdate(index, name);
             nameChangeWindow.ShowDialog();
         }
 
