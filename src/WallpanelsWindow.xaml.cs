@@ -75,6 +75,12 @@ namespace PelteNia
                                                                         PromptAlertWindowButtonEnum.OK);
                 WPXX_UC.wallpanelHasChangedFlag = false;
             }
+            else
+            {
+                MainWindowHelper.Helper_Popup_ShowAlertMessage(("Wallpanel configuration could not be saved.\n\n" + errRemove + "\n" + errGenNew).Trim(),
+                                                                        "Error",
+                                                                        PromptAlertWindowButtonEnum.OK);
+            }
 
         }
 
@@ -104,7 +110,10 @@ namespace PelteNia
                         PromptPopupWindowButtonEnum.YesNo))
                 {
                     Button_Save_Click(sender, e);
-                    this.Close();
+                    if (!WPXX_UC.wallpanelHasChangedFlag)
+                    {
+                        this.Close();
+                    }
                 }
                 else
                 {
