@@ -70,7 +70,8 @@ namespace PelteNia
 
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            this.DragMove();
+            if (e.ChangedButton == MouseButton.Left)
+                this.DragMove();
         }
 
         private void Button_Exit_Click(object sender, RoutedEventArgs e)

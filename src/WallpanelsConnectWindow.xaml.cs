@@ -98,7 +98,8 @@ namespace PelteNia
 		/// <param name="e"></param>
 		private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
 		{
-			DragMove();
+			if (e.ChangedButton == MouseButton.Left)
+				DragMove();
 		}
 
 		/// <summary>

@@ -51,7 +51,8 @@ namespace PelteNia.Wallpanels {
 
         #region Title bar actions
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e) {
-            DragMove();
+            if (e.ChangedButton == MouseButton.Left)
+                DragMove();
         }
         #endregion
 

@@ -830,7 +830,8 @@ namespace PelteNia.Wallpanels
 
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            DragMove();
+            if (e.ChangedButton == MouseButton.Left)
+                DragMove();
         }
 
         private void Button_MessagesInXOutY_Click(object sender, RoutedEventArgs e)
