@@ -473,7 +473,7 @@ namespace PelteNia.Usercontrols
             }
 
             //write version/info file
-            Config_Version configVersion = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString().Remove(5, 2), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
+            Config_Version configVersion = Helper_GenerateVersionConfig(WallpanelZoneX, AccJSONVersion, configVersionNumber, Assembly.GetExecutingAssembly().GetName().Version.ToString(3), gZoneX_WallpanelY.properties.name, gZoneX_WallpanelY.properties.serial, gZoneX_WallpanelY.properties.app, gZoneX_WallpanelY.properties.boot, gZoneX_WallpanelY.properties.model);
 
             try
             {
