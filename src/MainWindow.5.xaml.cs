@@ -719,7 +719,8 @@ namespace PelteNia
         {
             string errMsg = string.Empty;
             StopUpdater();
-            if (!Helper_ExportConfiguration(Helper_ApplicationPathHandler.GET_Path_AppRoamingZippedAllConfigurationFileName()).ToString().Contains("ERROR"))
+            errMsg = Helper_ExportConfiguration(Helper_ApplicationPathHandler.GET_Path_AppRoamingZippedAllConfigurationFileName());
+            if (!errMsg.Contains("ERROR"))
             {
                 errMsg = Helper_ConfigurationController.Helper_UploadDeviceConfigurationFileToFirmware();
                 if (errMsg == string.Empty)
@@ -732,7 +733,10 @@ namespace PelteNia
                 }
             }
             StartUpdater();
-            Helper_ClearAudioDirtyFlag();
+            if (errMsg == string.Empty)
+            {
+                Helper_ClearAudioDirtyFlag();
+            }
         }
 
         public void Helper_SaveOptions_SaveWallpanelsOnly()
