@@ -24,15 +24,15 @@ namespace PelteNia.Usercontrols
             try
             {
                 this.gZoneX_WallpanelY = Helper_GetZoneXWallpanelY_BasedOnZoneXEnum(this.WallpanelZoneX);
-                string text = Path.Combine(Helper_ApplicationPathHandler.GET_Path_AppRoamingFolderPath(), "slaves");
-                string text2 = text + "\\" + this.gZoneX_WallpanelY.configurations.slaveFolderName;
-                if (!Directory.Exists(text))
+                string slavesFolderPath = Path.Combine(Helper_ApplicationPathHandler.GET_Path_AppRoamingFolderPath(), "slaves");
+                string slaveFolderPath = slavesFolderPath + "\\" + this.gZoneX_WallpanelY.configurations.slaveFolderName;
+                if (!Directory.Exists(slavesFolderPath))
                 {
-                    Directory.CreateDirectory(text);
+                    Directory.CreateDirectory(slavesFolderPath);
                     MainWindowHelper.Helper_Popup_ShowAlertMessage("Slave folder does not exist.", "Error", PromptAlertWindowButtonEnum.Continue);
                     return false;
                 }
-                if (!Directory.Exists(text2))
+                if (!Directory.Exists(slaveFolderPath))
                 {
                     MainWindowHelper.Helper_Popup_ShowAlertMessage("Slave " + this.gZoneX_WallpanelY.configurations.slaveFolderName + " folder does not exist.", "Error", PromptAlertWindowButtonEnum.Continue);
                     return false;
@@ -42,71 +42,71 @@ namespace PelteNia.Usercontrols
                 {
                     // WP4R
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4R;
-                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    string[] files = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort + "\\");
                     for (int i = 0; i < files.Length; i++)
                     {
                         FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
-                        string @string = streamReader.ReadToEnd().Trim();
+                        string fileText = streamReader.ReadToEnd().Trim();
                         streamReader.Close();
                         fileStream.Close();
-                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        RepoConfig.Config_Button buttonConfig = new RepoConfig.Config_Button
                         {
                             Btn = new RepoConfig.Config_ButtonX()
                         };
-                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        RepoConfig.Config_Led ledConfig = new RepoConfig.Config_Led
                         {
                             Led = new RepoConfig.Config_LedX()
                         };
-                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        RepoConfig.Config_Encoder encoderConfig = new RepoConfig.Config_Encoder
                         {
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
-                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         string fileName = Path.GetFileName(files[i]);
                         if (!fileName.Contains("btnenc.json"))
                         {
                             if (fileName.Contains("btn"))
                             {
-                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                                buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (fileName.Contains("led"))
                             {
-                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                                ledConfig = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (fileName.Contains("enc"))
                             {
-                                data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
+                                encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
                             else if (fileName.Contains("version"))
                             {
-                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
                             if (files[i].Contains("btn1.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button1);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button1);
                             }
                             else if (files[i].Contains("btn2.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button2);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button2);
                             }
                             else if (files[i].Contains("btn3.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button3);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button3);
                             }
                             else if (files[i].Contains("btn4.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button4);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button4);
                             }
                             else if (!files[i].Contains("btnenc.json"))
                             {
                                 if (files[i].Contains("enc.json"))
                                 {
-                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(data3, ref this.menu_remote_4ButtonsWithVol_rotary);
+                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(encoderConfig, ref this.menu_remote_4ButtonsWithVol_rotary);
                                 }
-                                else if (files[i].Contains("version.json") && data4.AppVersion != "0.0.0")
+                                else if (files[i].Contains("version.json") && versionConfig.AppVersion != "0.0.0")
                                 {
-                                    this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                                    this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                                 }
                             }
                         }
@@ -116,88 +116,80 @@ namespace PelteNia.Usercontrols
                 {
                     // WP10
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP10;
-                    string[] files2 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files2 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int j = 0; j < files2.Length; j++)
                     {
                         FileStream fileStream2 = new FileStream(files2[j], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader2 = new StreamReader(fileStream2, System.Text.Encoding.UTF8);
-                        string string2 = streamReader2.ReadToEnd().Trim();
+                        string fileText = streamReader2.ReadToEnd().Trim();
                         streamReader2.Close();
                         fileStream2.Close();
-                        RepoConfig.Config_Button data5 = new RepoConfig.Config_Button
+                        RepoConfig.Config_Button buttonConfig = new RepoConfig.Config_Button
                         {
                             Btn = new RepoConfig.Config_ButtonX()
                         };
-                        _ = new RepoConfig.Config_Led
-                        {
-                            Led = new RepoConfig.Config_LedX()
-                        };
-                        _ = new RepoConfig.Config_Encoder
-                        {
-                            Encoder = new RepoConfig.Config_EncoderX()
-                        };
-                        RepoConfig.Config_Version data6 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (!files2[j].Contains("btnenc.json"))
                         {
                             if (Path.GetFileName(files2[j]).Contains("btn"))
                             {
-                                data5 = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string2);
+                                buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files2[j]).Contains("led"))
                             {
-                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string2);
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files2[j]).Contains("enc"))
                             {
-                                Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string2);
+                                Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files2[j]).Contains("version"))
                             {
-                                data6 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string2);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
                             if (files2[j].Contains("btn1.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button1);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button1);
                             }
                             else if (files2[j].Contains("btn2.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button2);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button2);
                             }
                             else if (files2[j].Contains("btn3.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button3);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button3);
                             }
                             else if (files2[j].Contains("btn4.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button4);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button4);
                             }
                             else if (files2[j].Contains("btn5.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button5);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button5);
                             }
                             else if (files2[j].Contains("btn6.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button6);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button6);
                             }
                             else if (files2[j].Contains("btn7.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button7);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button7);
                             }
                             else if (files2[j].Contains("btn8.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button8);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button8);
                             }
                             else if (files2[j].Contains("btn9.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button9);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button9);
                             }
                             else if (files2[j].Contains("btn10.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data5, ref this.menu_remote_10Buttons_button10);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_10Buttons_button10);
                             }
-                            else if (files2[j].Contains("version.json") && data6.AppVersion != "0.0.0")
+                            else if (files2[j].Contains("version.json") && versionConfig.AppVersion != "0.0.0")
                             {
-                                this.Helper_Version_ReadAndWriteConfigurationToUI(data6);
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                             }
                         }
                     }
@@ -206,52 +198,44 @@ namespace PelteNia.Usercontrols
                 {
                     // WPVOL
                     this.ActiveRemoteControlType = RemoteControlEnumType.WPVOL;
-                    string[] files3 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files3 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int k = 0; k < files3.Length; k++)
                     {
                         FileStream fileStream3 = new FileStream(files3[k], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader3 = new StreamReader(fileStream3, System.Text.Encoding.UTF8);
-                        string string3 = streamReader3.ReadToEnd().Trim();
+                        string fileText = streamReader3.ReadToEnd().Trim();
                         streamReader3.Close();
                         fileStream3.Close();
-                        _ = new RepoConfig.Config_Button
-                        {
-                            Btn = new RepoConfig.Config_ButtonX()
-                        };
-                        _ = new RepoConfig.Config_Led
-                        {
-                            Led = new RepoConfig.Config_LedX()
-                        };
-                        RepoConfig.Config_Encoder data7 = new RepoConfig.Config_Encoder
+                        RepoConfig.Config_Encoder encoderConfig = new RepoConfig.Config_Encoder
                         {
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
-                        RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (!files3[k].Contains("btnenc.json"))
                         {
                             if (Path.GetFileName(files3[k]).Contains("btn"))
                             {
-                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
+                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("led"))
                             {
-                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("enc"))
                             {
-                                data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
+                                encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("version"))
                             {
-                                data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
                             if (files3[k].Contains("enc.json"))
                             {
-                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(data7, ref this.menu_remote_VolRotary_rotary);
+                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(encoderConfig, ref this.menu_remote_VolRotary_rotary);
                             }
-                            else if (files3[k].Contains("version.json") && data8.AppVersion != "0.0.0")
+                            else if (files3[k].Contains("version.json") && versionConfig.AppVersion != "0.0.0")
                             {
-                                this.Helper_Version_ReadAndWriteConfigurationToUI(data8);
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                             }
                         }
                     }
@@ -260,7 +244,7 @@ namespace PelteNia.Usercontrols
                 {
                     // WPBT
                     this.ActiveRemoteControlType = RemoteControlEnumType.WPBT;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort + "\\");
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -268,26 +252,26 @@ namespace PelteNia.Usercontrols
                         string stringBT = streamReader4.ReadToEnd().Trim();
                         streamReader4.Close();
                         fileStream4.Close();
-                        RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (Path.GetFileName(files4[l]).Contains("version"))
                         {
-                            data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
+                            versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
                         if (files4[l].Contains("bt.cfg"))
                         {
                             this.Helper_Remote_ReadBackWPBTConfigAndPopulateUI(stringBT);
                             this.Helper_WPBT_UpdateUIElement();
                         }
-                        else if (files4[l].Contains("version.json") && data9.AppVersion != "0.0.0")
+                        else if (files4[l].Contains("version.json") && versionConfig.AppVersion != "0.0.0")
                         {
-                            this.Helper_Version_ReadAndWriteConfigurationToUI(data9);
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                         }
                     }
                 } else if (this.wallpanel_serialNumberShort.Contains("GT") || this.wallpanel_serialNumberShort.Contains("GU"))
                 {
                     // WP4S
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4S;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -344,7 +328,7 @@ namespace PelteNia.Usercontrols
                 {
                     // WP4S_EU
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4S_EU;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -401,7 +385,7 @@ namespace PelteNia.Usercontrols
                 {
                     // WP4M
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4M;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -458,7 +442,7 @@ namespace PelteNia.Usercontrols
                 {
                     // WP4M_EU
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4M_EU;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -515,70 +499,70 @@ namespace PelteNia.Usercontrols
                 {
                     // WP4R_EU
                     this.ActiveRemoteControlType = RemoteControlEnumType.WP4R_EU;
-                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    string[] files = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort + "\\");
                     for (int i = 0; i < files.Length; i++)
                     {
                         FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
-                        string @string = streamReader.ReadToEnd().Trim();
+                        string fileText = streamReader.ReadToEnd().Trim();
                         streamReader.Close();
                         fileStream.Close();
-                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        RepoConfig.Config_Button buttonConfig = new RepoConfig.Config_Button
                         {
                             Btn = new RepoConfig.Config_ButtonX()
                         };
-                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        RepoConfig.Config_Led ledConfig = new RepoConfig.Config_Led
                         {
                             Led = new RepoConfig.Config_LedX()
                         };
-                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        RepoConfig.Config_Encoder encoderConfig = new RepoConfig.Config_Encoder
                         {
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
-                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (!files[i].Contains("btnenc.json"))
                         {
                             if (Path.GetFileName(files[i]).Contains("btn"))
                             {
-                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                                buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files[i]).Contains("led"))
                             {
-                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                                ledConfig = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files[i]).Contains("enc"))
                             {
-                                data3 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(@string);
+                                encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files[i]).Contains("version"))
                             {
-                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
                             if (files[i].Contains("btn1.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button1_WP4R_EU);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button1_WP4R_EU);
                             }
                             else if (files[i].Contains("btn2.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button2_WP4R_EU);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button2_WP4R_EU);
                             }
                             else if (files[i].Contains("btn3.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button3_WP4R_EU);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button3_WP4R_EU);
                             }
                             else if (files[i].Contains("btn4.json"))
                             {
-                                this.Helper_Button_ReadAndWriteConfigurationToUI(data, ref this.menu_remote_4ButtonsWithVol_button4_WP4R_EU);
+                                this.Helper_Button_ReadAndWriteConfigurationToUI(buttonConfig, ref this.menu_remote_4ButtonsWithVol_button4_WP4R_EU);
                             }
                             else if (!files[i].Contains("btnenc.json"))
                             {
                                 if (files[i].Contains("enc.json"))
                                 {
-                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(data3, ref this.menu_remote_4ButtonsWithVol_rotary_WP4R_EU);
+                                    this.Helper_Encoder_ReadAndWriteConfigurationToUI(encoderConfig, ref this.menu_remote_4ButtonsWithVol_rotary_WP4R_EU);
                                 }
                                 else if (files[i].Contains("version.json"))
                                 {
-                                    this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                                    this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                                 }
                             }
                         }
@@ -588,52 +572,52 @@ namespace PelteNia.Usercontrols
                 {
                     // WPVOL_EU
                     this.ActiveRemoteControlType = RemoteControlEnumType.WPVOL_EU;
-                    string[] files3 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    string[] files3 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort + "\\");
                     for (int k = 0; k < files3.Length; k++)
                     {
                         FileStream fileStream3 = new FileStream(files3[k], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader3 = new StreamReader(fileStream3, System.Text.Encoding.UTF8);
-                        string string3 = streamReader3.ReadToEnd().Trim();
+                        string fileText = streamReader3.ReadToEnd().Trim();
                         streamReader3.Close();
                         fileStream3.Close();
-                        RepoConfig.Config_Button data5 = new RepoConfig.Config_Button
+                        RepoConfig.Config_Button buttonConfig = new RepoConfig.Config_Button
                         {
                             Btn = new RepoConfig.Config_ButtonX()
                         };
-                        RepoConfig.Config_Led data6 = new RepoConfig.Config_Led
+                        RepoConfig.Config_Led ledConfig = new RepoConfig.Config_Led
                         {
                             Led = new RepoConfig.Config_LedX()
                         };
-                        RepoConfig.Config_Encoder data7 = new RepoConfig.Config_Encoder
+                        RepoConfig.Config_Encoder encoderConfig = new RepoConfig.Config_Encoder
                         {
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
-                        RepoConfig.Config_Version data8 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (!files3[k].Contains("btnenc.json"))
                         {
                             if (Path.GetFileName(files3[k]).Contains("btn"))
                             {
-                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(string3);
+                                _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("led"))
                             {
-                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(string3);
+                                Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("enc"))
                             {
-                                data7 = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(string3);
+                                encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files3[k]).Contains("version"))
                             {
-                                data8 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(string3);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
                             if (files3[k].Contains("enc.json"))
                             {
-                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(data7, ref this.menu_remote_VolRotary_rotary_WPVOL_EU);
+                                this.Helper_Encoder_ReadAndWriteConfigurationToUI(encoderConfig, ref this.menu_remote_VolRotary_rotary_WPVOL_EU);
                             }
                             else if (files3[k].Contains("version.json"))
                             {
-                                this.Helper_Version_ReadAndWriteConfigurationToUI(data8);
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                             }
                         }
                     }
@@ -642,7 +626,7 @@ namespace PelteNia.Usercontrols
                 {
                     // WPBT_EU
                     this.ActiveRemoteControlType = RemoteControlEnumType.WPBT_EU;
-                    string[] files4 = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort + "\\");
+                    string[] files4 = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort + "\\");
                     for (int l = 0; l < files4.Length; l++)
                     {
                         FileStream fileStream4 = new FileStream(files4[l], FileMode.Open, FileAccess.Read);
@@ -650,10 +634,10 @@ namespace PelteNia.Usercontrols
                         string stringBT = streamReader4.ReadToEnd().Trim();
                         streamReader4.Close();
                         fileStream4.Close();
-                        RepoConfig.Config_Version data9 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (Path.GetFileName(files4[l]).Contains("version"))
                         {
-                            data9 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
+                            versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
                         if (files4[l].Contains("bt.cfg"))
                         {
@@ -662,7 +646,7 @@ namespace PelteNia.Usercontrols
                         }
                         else if (files4[l].Contains("version.json"))
                         {
-                            this.Helper_Version_ReadAndWriteConfigurationToUI(data9);
+                            this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                         }
                     }
                 }
@@ -670,44 +654,44 @@ namespace PelteNia.Usercontrols
                 {
                     this.ActiveRemoteControlType = RemoteControlEnumType.Z624PS;
                     // Z624PS
-                    string[] files = Directory.GetFiles(text + "\\" + this.wallpanel_serialNumberShort);
+                    string[] files = Directory.GetFiles(slavesFolderPath + "\\" + this.wallpanel_serialNumberShort);
                     for (int i = 0; i < files.Length; i++)
                     {
                         FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read);
                         StreamReader streamReader = new StreamReader(fileStream, System.Text.Encoding.UTF8);
-                        string @string = streamReader.ReadToEnd().Trim();
+                        string fileText = streamReader.ReadToEnd().Trim();
                         streamReader.Close();
                         fileStream.Close();
-                        RepoConfig.Config_Button data = new RepoConfig.Config_Button
+                        RepoConfig.Config_Button buttonConfig = new RepoConfig.Config_Button
                         {
                             Btn = new RepoConfig.Config_ButtonX()
                         };
-                        RepoConfig.Config_Led data2 = new RepoConfig.Config_Led
+                        RepoConfig.Config_Led ledConfig = new RepoConfig.Config_Led
                         {
                             Led = new RepoConfig.Config_LedX()
                         };
-                        RepoConfig.Config_Encoder data3 = new RepoConfig.Config_Encoder
+                        RepoConfig.Config_Encoder encoderConfig = new RepoConfig.Config_Encoder
                         {
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
-                        RepoConfig.Config_Version data4 = new RepoConfig.Config_Version();
+                        RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
                         if (!files[i].Contains("btnenc.json"))
                         {
                             if (Path.GetFileName(files[i]).Contains("btn"))
                             {
-                                data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(@string);
+                                buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files[i]).Contains("led"))
                             {
-                                data2 = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(@string);
+                                ledConfig = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
                             else if (Path.GetFileName(files[i]).Contains("version"))
                             {
-                                data4 = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(@string);
+                                versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
-                            if (files[i].Contains("version.json") && data4.AppVersion != "0.0.0")
+                            if (files[i].Contains("version.json") && versionConfig.AppVersion != "0.0.0")
                             {
-                                this.Helper_Version_ReadAndWriteConfigurationToUI(data4);
+                                this.Helper_Version_ReadAndWriteConfigurationToUI(versionConfig);
                             }
                         }
 
