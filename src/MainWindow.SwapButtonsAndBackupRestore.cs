@@ -502,7 +502,7 @@ namespace PelteNia
                         sw.WriteLine("# Time             : " + DateTime.Now.ToLongTimeString());
                         sw.WriteLine("# OS Version       : " + Environment.OSVersion.VersionString);
                         sw.WriteLine("# OS Is64Bit       : " + Environment.Is64BitOperatingSystem.ToString());
-                        sw.WriteLine("# PelteNia: " + Assembly.GetExecutingAssembly().GetName().Version.ToString(3)); // Check AssemblyInfo.cs to change version property
+                        sw.WriteLine("# PelteNia: " + Assembly.GetExecutingAssembly().GetName().Version.ToString(3)); // The project file's Version sets it
                         sw.WriteLine("#----------------------------------------------------------------");
                         sw.WriteLine("# REPOSITORY - Do not modify! ");
                         sw.WriteLine("#----------------------------------------------------------------");
