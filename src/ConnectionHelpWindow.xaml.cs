@@ -9,7 +9,7 @@ namespace PelteNia
     using System.Windows.Input;
 
     /// <summary>
-    /// Interaction logic for ConnectHelpWindow.xaml
+    /// Interaction logic for ConnectionHelpWindow.xaml
     /// </summary>
     public partial class ConnectionHelpWindow : Window
     {
