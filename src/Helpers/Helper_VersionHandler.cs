@@ -272,10 +272,10 @@ Error: "+"\n" + tempErrorMsg.ToString()+"\n", "Information", PromptAlertWindowBu
                 //  ******************************************
 
                 // Backup settings 
-                string whetherTheTimeStampHasBeenBackedUpOrNot = mainWindow.Helper_PerformBackupOfRepositoryValues();
-                if (whetherTheTimeStampHasBeenBackedUpOrNot != string.Empty)
+                string backupError = mainWindow.Helper_PerformBackupOfRepositoryValues();
+                if (backupError != string.Empty)
                 {
-                    bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + whetherTheTimeStampHasBeenBackedUpOrNot.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
+                    bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + backupError.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
                     if (popupResult_2 != true)
                     {
                         return "CANCEL";
@@ -343,7 +343,7 @@ Error: "+"\n" + tempErrorMsg.ToString()+"\n", "Information", PromptAlertWindowBu
                     uploadResult = "ERROR: Failed to export configuration.";
                 }
 
-                if (whetherTheTimeStampHasBeenBackedUpOrNot == string.Empty)
+                if (backupError == string.Empty)
                 {
                     string restoreResult = mainWindow.Helper_PerformRestoreOfRepositoryValues();
                     if ((restoreResult != string.Empty) && (uploadResult != string.Empty))
@@ -521,10 +521,10 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
                 }
 
                 // Backup settings 
-                string whetherTheTimeStampHasBeenBackedUpOrNot = mainWindow.Helper_PerformBackupOfRepositoryValues();
-                if (whetherTheTimeStampHasBeenBackedUpOrNot != string.Empty)
+                string backupError = mainWindow.Helper_PerformBackupOfRepositoryValues();
+                if (backupError != string.Empty)
                 {
-                    bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + whetherTheTimeStampHasBeenBackedUpOrNot.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
+                    bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + backupError.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
                     if (popupResult_2 != true)
                     {
                         return "CANCEL";
@@ -559,7 +559,7 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
                     uploadResult = "ERROR: Failed to export configuration.";
                 }
 
-                if (whetherTheTimeStampHasBeenBackedUpOrNot == string.Empty)
+                if (backupError == string.Empty)
                 {
                     string restoreResult = mainWindow.Helper_PerformRestoreOfRepositoryValues();
                     if ((restoreResult != string.Empty) && (uploadResult != string.Empty))
@@ -731,10 +731,10 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
             }
 
             // Backup settings 
-            string whetherTheTimeStampHasBeenBackedUpOrNot = mainWindow.Helper_PerformBackupOfRepositoryValues();
-            if (whetherTheTimeStampHasBeenBackedUpOrNot != string.Empty)
+            string backupError = mainWindow.Helper_PerformBackupOfRepositoryValues();
+            if (backupError != string.Empty)
             {
-                bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + whetherTheTimeStampHasBeenBackedUpOrNot.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
+                bool popupResult_2 = MainWindowHelper.Helper_Popup_ShowPromptMessage("Settings backup failed.\nUpdate will continue, but the product may lose its settings.\n\nDo you wish to go ahead?\nAlternatively, cancel the update, perform power cycle and try again.\n\nError is:" + backupError.Replace("ERROR:", ""), "Failed to back-up product settings", PromptPopupWindowButtonEnum.ContinueCancel);
                 if (popupResult_2 != true)
                 {
                     return "CANCEL";
@@ -795,7 +795,7 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
                 uploadResult = "ERROR: Failed to export configuration.";
             }
 
-            if (whetherTheTimeStampHasBeenBackedUpOrNot == string.Empty)
+            if (backupError == string.Empty)
             {
                 string restoreResult = mainWindow.Helper_PerformRestoreOfRepositoryValues();
                 if ((restoreResult != string.Empty) && (uploadResult != string.Empty))

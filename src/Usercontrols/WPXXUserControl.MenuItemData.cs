@@ -12,12 +12,12 @@ namespace PelteNia.Usercontrols
     {
         public struct MenuItemData
         {
-            private string bo;
+            private string tag;
 
             public string Tag
             {
-                get { return bo; }
-                set { bo = value; }
+                get { return tag; }
+                set { tag = value; }
             }
 
 
