@@ -406,7 +406,6 @@ namespace PelteNia
 
         private void Button_Restore_Click(object sender, RoutedEventArgs e)
         {
-            Screen[] allScreens = Screen.AllScreens;
             WindowInteropHelper helper = new WindowInteropHelper(Window.GetWindow(this));
             Screen screen = Screen.FromHandle(helper.Handle);
 
@@ -435,8 +434,8 @@ namespace PelteNia
                 this.Height = 808;
             }
 
-            this.Top = ((int)workingHeightWindow / 2) - (this.Height / 2) + screen.WorkingArea.Top * fromDevice.M22;
-            this.Left = ((int)workingWidthWindow / 2) - (this.Width / 2) + screen.WorkingArea.Left * fromDevice.M11;
+            this.Top = (workingHeightWindow / 2) - (this.Height / 2) + screen.WorkingArea.Top * fromDevice.M22;
+            this.Left = (workingWidthWindow / 2) - (this.Width / 2) + screen.WorkingArea.Left * fromDevice.M11;
         }
 
         private void Button_Manual_Click(object sender, RoutedEventArgs e)
