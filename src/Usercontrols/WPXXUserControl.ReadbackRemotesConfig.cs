@@ -129,21 +129,22 @@ namespace PelteNia.Usercontrols
                             Btn = new RepoConfig.Config_ButtonX()
                         };
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (!files2[j].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files2[j]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (Path.GetFileName(files2[j]).Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files2[j]).Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files2[j]).Contains("enc"))
+                            else if (fileName.Contains("enc"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files2[j]).Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
@@ -211,21 +212,22 @@ namespace PelteNia.Usercontrols
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (!files3[k].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files3[k]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (Path.GetFileName(files3[k]).Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("enc"))
+                            else if (fileName.Contains("enc"))
                             {
                                 encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
@@ -253,7 +255,8 @@ namespace PelteNia.Usercontrols
                         streamReader4.Close();
                         fileStream4.Close();
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("version"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("version"))
                         {
                             versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
@@ -288,15 +291,16 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("btn"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("led"))
+                        else if (fileName.Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("version"))
+                        else if (fileName.Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -345,15 +349,16 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("btn"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("led"))
+                        else if (fileName.Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("version"))
+                        else if (fileName.Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -402,15 +407,16 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("btn"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("led"))
+                        else if (fileName.Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("version"))
+                        else if (fileName.Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -459,15 +465,16 @@ namespace PelteNia.Usercontrols
                             Led = new RepoConfig.Config_LedX()
                         };
                         RepoConfig.Config_Version version_data = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("btn"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("btn"))
                         {
                             btn_data = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("led"))
+                        else if (fileName.Contains("led"))
                         {
                             led_data = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(config);
                         }
-                        else if (Path.GetFileName(files4[l]).Contains("version"))
+                        else if (fileName.Contains("version"))
                         {
                             version_data = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(config);
                         }
@@ -520,21 +527,22 @@ namespace PelteNia.Usercontrols
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (!files[i].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files[i]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (Path.GetFileName(files[i]).Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files[i]).Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 ledConfig = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files[i]).Contains("enc"))
+                            else if (fileName.Contains("enc"))
                             {
                                 encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files[i]).Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
@@ -593,21 +601,22 @@ namespace PelteNia.Usercontrols
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (!files3[k].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files3[k]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (Path.GetFileName(files3[k]).Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 _ = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("enc"))
+                            else if (fileName.Contains("enc"))
                             {
                                 encoderConfig = Helper_AccessoryFunctionHelpers.Helper_Encoder_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files3[k]).Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
@@ -635,7 +644,8 @@ namespace PelteNia.Usercontrols
                         streamReader4.Close();
                         fileStream4.Close();
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (Path.GetFileName(files4[l]).Contains("version"))
+                        string fileName = Path.GetFileName(files4[l]);
+                        if (fileName.Contains("version"))
                         {
                             versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(stringBT);
                         }
@@ -675,17 +685,18 @@ namespace PelteNia.Usercontrols
                             Encoder = new RepoConfig.Config_EncoderX()
                         };
                         RepoConfig.Config_Version versionConfig = new RepoConfig.Config_Version();
-                        if (!files[i].Contains("btnenc.json"))
+                        string fileName = Path.GetFileName(files[i]);
+                        if (!fileName.Contains("btnenc.json"))
                         {
-                            if (Path.GetFileName(files[i]).Contains("btn"))
+                            if (fileName.Contains("btn"))
                             {
                                 buttonConfig = Helper_AccessoryFunctionHelpers.Helper_Button_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files[i]).Contains("led"))
+                            else if (fileName.Contains("led"))
                             {
                                 ledConfig = Helper_AccessoryFunctionHelpers.Helper_Led_ConvertJSONStringToObject(fileText);
                             }
-                            else if (Path.GetFileName(files[i]).Contains("version"))
+                            else if (fileName.Contains("version"))
                             {
                                 versionConfig = Helper_AccessoryFunctionHelpers.Helper_Version_ConvertJSONStringToObject(fileText);
                             }
