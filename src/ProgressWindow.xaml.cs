@@ -25,10 +25,8 @@ namespace PelteNia
 
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.ChangedButton == MouseButton.Left && e.ButtonState == MouseButtonState.Pressed)
-            {
+            if (e.ChangedButton == MouseButton.Left)
                 this.DragMove();
-            }
         }
 
         public void ProgressWindow_SetTitle(string title)

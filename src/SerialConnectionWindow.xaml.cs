@@ -67,7 +67,7 @@ namespace PelteNia
         /// <param name="e"></param>
         private void TopBanner_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+            if (e.ChangedButton == MouseButton.Left)
                 DragMove();
         }
 
