@@ -2690,7 +2690,7 @@ namespace PelteNia.Helpers
                     slaveFolderName.Contains("HC") || slaveFolderName.Contains("HB") || slaveFolderName.Contains("HE") ||
                     slaveFolderName.Contains("HD") || slaveFolderName.Contains("GH") || slaveFolderName.Contains("GJ") ||
                     slaveFolderName.Contains("GK") || slaveFolderName.Contains("GL") || slaveFolderName.Contains("GM") || 
-                    slaveFolderName.Contains("GN"))
+                    slaveFolderName.Contains("GN") || slaveFolderName.Contains("GC"))
                 {
                     MainWindow MainWindow = (MainWindow)System.Windows.Application.Current.MainWindow;
                     MainWindow.StopUpdater();
