@@ -158,10 +158,9 @@ namespace PelteNia
       return success;
     }
 
-    public string MainWindow_Reconnect_To_SelectedComport_WithRetries()
+    public string MainWindow_Reconnect_To_SelectedComport_WithRetries(int commsRetryMax = 10)
     {
       string error = string.Empty;
-      int commsRetryMax = 10;
       for (int commsRetryCounter = 0; commsRetryCounter < commsRetryMax; commsRetryCounter++)
       {
         error = "";
@@ -591,7 +590,7 @@ namespace PelteNia
                     System.Threading.Thread.Sleep(250);
                     try
                     {
-                      commandResponse = MainWindow_Reconnect_To_SelectedComport_WithRetries();
+                      commandResponse = MainWindow_Reconnect_To_SelectedComport_WithRetries(1);
 
                       if (string.IsNullOrEmpty(commandResponse))
                       {

@@ -829,7 +829,7 @@ Error: " + "\n" + tempErrorMsg.ToString() + "\n", "Information", PromptAlertWind
                 System.Threading.Thread.Sleep(250);
                 try
                 {
-                    reconnectErrorMsg = mainWindow.MainWindow_Reconnect_To_SelectedComport_WithRetries();
+                    reconnectErrorMsg = mainWindow.MainWindow_Reconnect_To_SelectedComport_WithRetries(1);
                     if (string.IsNullOrEmpty(reconnectErrorMsg))
                     {
                         Console.WriteLine("Reconnected to device");
