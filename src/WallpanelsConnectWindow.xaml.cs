@@ -169,6 +169,21 @@ namespace PelteNia
                 switch (wallpanelZoneXEnum)
                 {
 					case WallpanelZoneXEnum.A1: mainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel1.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.A2: mainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel2.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.A3: mainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel3.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.A4: mainWindow.ActiveRepo.Zones_Wallpanels.zoneA_wallpanel4.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.B1: mainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel1.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.B2: mainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel2.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.B3: mainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel3.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.B4: mainWindow.ActiveRepo.Zones_Wallpanels.zoneB_wallpanel4.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.C1: mainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel1.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.C2: mainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel2.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.C3: mainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel3.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.C4: mainWindow.ActiveRepo.Zones_Wallpanels.zoneC_wallpanel4.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.D1: mainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel1.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.D2: mainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel2.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.D3: mainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel3.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
+					case WallpanelZoneXEnum.D4: mainWindow.ActiveRepo.Zones_Wallpanels.zoneD_wallpanel4.configurations.slaveFolderName = (mainWindow.ActiveRepo.Wallpanels_Discovered.wallpanels[wallpanelListIndex].serial).Substring(8, 8); break;
 					default: break;
 				}
 
