@@ -270,7 +270,7 @@ namespace PelteNia.Usercontrols
 
                 if (input > 9)
                 {
-                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "enable/disable zone " + (input - 10).ToString() + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
+                    this.Helper_FindAndExecuteMenuItem(ref ref_menu, "enable/disable zone " + Helper_GetAlphabetFormat(zone - 1) + " local input");  //> 9 means Local Input i.e. A1/../AX/B1/../BX
                 }
                 else
                 {
